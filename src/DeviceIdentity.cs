@@ -1,0 +1,27 @@
+public class DeviceIdentity
+{
+  /// <summary>
+  /// -1 means not yet computed, so a real id of -1 would be recomputed on each call.
+  /// </summary>
+  private static int cachedNumericId = -1;
+  private static string cachedHashedId;
+  public DeviceIdentity() {
+  }
+  public static string getDeviceId() {
+    return UnityEngine.SystemInfo.deviceUniqueIdentifier;
+  }
+  public static string getHashedDeviceId() {
+    if (null == cachedHashedId) {
+      string hashedId = O2698.O2731(UnityEngine.SystemInfo.deviceUniqueIdentifier);
+      cachedHashedId = hashedId;
+    }
+    return cachedHashedId;
+  }
+  public static int getNumericDeviceId() {
+    if (cachedNumericId == -1) {
+      int numericId = O2698.O2729(UnityEngine.SystemInfo.deviceUniqueIdentifier);
+      cachedNumericId = numericId;
+    }
+    return cachedNumericId;
+  }
+}
