@@ -12,9 +12,9 @@ public class KenoGame
   public O1634 setupHelper;
   public O1666 bottomBar;
   public O1615 rightPanel;
-  public O2578 leftPanel;
+  public VPPayTable leftPanel;
   public O2798 infoBar;
-  public O2596 playerData;
+  public PlayerStats playerData;
   public O1724 cardTabs;
   public MenuStack menuStack;
   public int frameCount;
@@ -27,8 +27,8 @@ public class KenoGame
   public O2460 extraMenuC;
   public O2362 volumeMenu;
   public O2406 giftMenu;
-  public O2497 extraMenuD;
-  public O2517 updatingMenu;
+  public popupViewMinigameReward extraMenuD;
+  public StoreView updatingMenu;
   public O1914 background;
   public int pendingResumeCount;
   public float extraValue;
@@ -53,6 +53,7 @@ public class KenoGame
     logo.O763(new UnityEngine.Vector2(0f, 0.5f));
     logo.x = (((screenWidth / 2f)) - (logo.O746 / 2f));
     logo.y = (screenHeight - (logoHeight / 2f));
+    this.rootContainer.AddChild(logo);
   }
   public void createShaderTest() {
     O414 shader = O414.O429("ShaderTest", UnityEngine.Shader.Find("Futile/ShaderTest"));
@@ -87,7 +88,7 @@ public class KenoGame
     // Right panel width is a fifth of board height, e.g. 760 / 5 = 152 px.
     float panelWidth = (boardHeight / 5f);
     this.createLogo(logoRatio);
-    this.playerData = new O2596();
+    this.playerData = new PlayerStats();
     this.playerData.init("PLAYER_DATA", "playerData.txt", null);
     this.board = new O1925(this);
     this.board.init(boardHeight, this);
@@ -104,8 +105,8 @@ public class KenoGame
     // Left panel takes whatever width the board and right panel leave, so it shrinks on narrow
     // screens.
     float leftWidth = (this.screenWidth - (this.board.O1926.O746 + panelWidth));
-    this.leftPanel = new O2578();
-    this.leftPanel.O2593(leftWidth, boardHeight);
+    this.leftPanel = new VPPayTable();
+    this.leftPanel.makeTable(leftWidth, boardHeight);
     this.leftPanel.x = 0f;
     this.leftPanel.y = this.board.y;
     this.rootContainer.AddChild(this.leftPanel);
@@ -148,10 +149,10 @@ public class KenoGame
     this.setupHelper.O1657();
     // A balance under 100 chips is reset to 1000, so a player can never be left unable to bet
     // after a restart.
-    long chips = this.playerData.O2599();
+    long chips = this.playerData.getPenny();
     if (chips < 100) {
       chips = 1000;
-      this.playerData.O2597(chips);
+      this.playerData.setPenny(chips);
     }
     // Saved even when unchanged so the data file exists on first run.
     this.playerData.save();
@@ -177,9 +178,9 @@ public class KenoGame
     if (this.giftMenu.O2425()) {
       this.messageMenu.O2675("FREE GIFT!", "YOUR FREE GIFT\nIS READY!\n\nLOOK IN OPTIONS!");
     }
-    this.extraMenuD = new O2497(this);
+    this.extraMenuD = new popupViewMinigameReward(this);
     this.extraMenuD.createView(screenWidth, screenHeight);
-    this.updatingMenu = new O2517(this);
+    this.updatingMenu = new StoreView(this);
     this.updatingMenu.createView(screenWidth, screenHeight);
     this.background.O1924();
     O2689.O2693();
@@ -257,7 +258,7 @@ public class KenoGame
       this.onlineService.O2949();
     }
     if (this.updatingMenu != null) {
-      this.updatingMenu.O2561();
+      this.updatingMenu.testLoad();
     }
     this.board.O1976();
     this.drawController.O2787();

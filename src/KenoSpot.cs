@@ -37,11 +37,11 @@ public class KenoSpot : O486
     }
     this.AddChild(cellSprite);
     O559 numberLabel = new O559("HelveticaStroke", ("" + number));
-    numberLabel.O600(new UnityEngine.Vector2(0.46f, 0.6f));
+    numberLabel.set(new UnityEngine.Vector2(0.46f, 0.6f));
     numberLabel.x = cellSprite.x;
     numberLabel.y = cellSprite.y;
     // Label is scaled to 65% of the cell height.
-    float labelScale = (cellSprite.O747 / numberLabel.O581.height);
+    float labelScale = (cellSprite.O747 / numberLabel.textRect.height);
     numberLabel.O630 = (labelScale * 0.65f);
     numberLabel.O631 = (labelScale * 0.65f);
     numberLabel.O580 = new Color(0f, 1f, 0f);

@@ -1,6 +1,6 @@
 public class O1849 {
 	public static string O1850 = "http://game-server.example";
-	private static string serviceBaseUrl = "http://api.example";
+	public static string serviceBaseUrl = "http://api.example";
 	public static string O1852 = "kenoeggs1-1";
 	public static string O1853 = "1.1";
 	public static string O1854 = "kenoeggs";
@@ -25,6 +25,15 @@ public class O1849 {
 		"com.rsuh.kenoeggs.chip6",
 		"com.rsuh.kenoeggs.chip7"
 	};
+
+	// Credits each store product gives, in the order of O1857.
+	public static long IAP_PENNY_AMOUNT_1 = 100;
+	public static long IAP_PENNY_AMOUNT_2 = 1000;
+	public static long IAP_PENNY_AMOUNT_3 = 3000;
+	public static long IAP_PENNY_AMOUNT_4 = 10000;
+	public static long IAP_PENNY_AMOUNT_5 = 25000;
+	public static long IAP_PENNY_AMOUNT_6 = 60000;
+	public static long IAP_PENNY_AMOUNT_7 = 120000;
 
 	private static string defaultContactEmail = "author@mail.example";
 	private static string storeContactEmail = "games@mail.example";

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-public class O1883 : O2168 {
-	public O1883(O2021 game) : base(game) {
+public class O1883 : MenuView {
+	public O1883(KenoGame game) : base(game) {
 	}
 
 	public void O1885() {
@@ -18,7 +18,7 @@ public class O1883 : O2168 {
 
 	public void O1886() {
 		O1885();
-		O2184();
+		show();
 	}
 
 	public string O1887() {
@@ -47,25 +47,25 @@ public class O1883 : O2168 {
 		O559 tf = new O559("HelveticaStroke", "M");
 		float textHeight = 32.0f;
 		float scaledHeight = height / textHeight;
-		tf.scale = scaledHeight / tf.O581.height;
-		tf.O597(0.0f, 1.0f);
+		tf.scale = scaledHeight / tf.textRect.height;
+		tf.SetPivot(0.0f, 1.0f);
 		tf.x = -(width / 2.0f);
 		tf.y = height / 2.0f;
 		AddChild(tf);
 
-		tf.O577 = text;
+		tf.text = text;
 
-		O814 closeButton = O1714.O1715("CLOSE", marginSize, 0.6f);
+		SPButton closeButton = O1714.O1715("CLOSE", marginSize, 0.6f);
 		closeButton.x = 0.0f;
 		closeButton.y = -height / 2.0f + marginSize;
-		closeButton.SignalRelease += new O814.ButtonSignalDelegate(O1890);
+		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(O1890);
 		AddChild(closeButton);
 
-		this.O2170 = false;
+		this.isScrollable = false;
 	}
 
-	public void O1890(O814 button) {
-		O2185();
+	public void O1890(SPButton button) {
+		hide();
 		O2751.O2772();
 	}
 

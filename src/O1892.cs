@@ -1,7 +1,7 @@
 using UnityEngine;
 
-public class O1892 : O2168 {
-	public O1892(O2021 game) : base(game) {
+public class O1892 : MenuView {
+	public O1892(KenoGame game) : base(game) {
 	}
 
 	public override void createView(float width, float height) {
@@ -17,12 +17,12 @@ public class O1892 : O2168 {
 
 		// title
 		O559 tf = new O559("HelveticaStroke", "CREDIT AMOUNT");
-		float scale = titleHeight / tf.O581.height;
+		float scale = titleHeight / tf.textRect.height;
 		tf.scale = scale * 0.6f;
 		tf.O580 = new Color(1.0f, 1.0f, 1.0f);
 		tf.y = height - (titleHeight / 2.0f);
 		tf.x = width / 2.0f;
-		tf.O597(0.5f, 0.7f);
+		tf.SetPivot(0.5f, 0.7f);
 		AddChild(tf);
 
 		string[] titles = new string[16];
@@ -59,14 +59,14 @@ public class O1892 : O2168 {
 				y += footerHeight;
 				x += marg;
 				y += marg2;
-				O814 b = O1714.O1719(titles[count], buttonWidth - marg * 2, buttonHeight - marg2 * 2, new Vector3(220, 220, 0));
+				SPButton b = O1714.O1719(titles[count], buttonWidth - marg * 2, buttonHeight - marg2 * 2, new Vector3(220, 220, 0));
 				b.O877(0f, 0f);
 				b.x = x;
 				b.y = y;
-				b.O626 = count;
-				b.O836.O580 = new Color(0.0f, 0.0f, 0.0f);
-				b.SignalPress += new O814.ButtonSignalDelegate(O1900);
-				b.SignalRelease += new O814.ButtonSignalDelegate(O1902);
+				b.userData = count;
+				b.myLabel.O580 = new Color(0.0f, 0.0f, 0.0f);
+				b.SignalPress += new SPButton.ButtonSignalDelegate(O1900);
+				b.SignalRelease += new SPButton.ButtonSignalDelegate(O1902);
 				AddChild(b);
 
 				count++;
@@ -76,27 +76,27 @@ public class O1892 : O2168 {
 		float footerButtonWidth = (width - (marginWidth * 2.0f)) * 0.8f;
 		float footerTextHeight = footerHeight * 0.5f;
 
-		O814 b2 = O1714.O1715("GET MORE CREDITS!", footerTextHeight, 0.5f);
+		SPButton b2 = O1714.O1715("GET MORE CREDITS!", footerTextHeight, 0.5f);
 		b2.x = width / 2.0f;
 		b2.y = footerHeight / 2.0f;
 		b2.O877(0.5f, 0.5f);
-		b2.SignalPress += new O814.ButtonSignalDelegate(O1896);
-		b2.SignalRelease += new O814.ButtonSignalDelegate(O1898);
+		b2.SignalPress += new SPButton.ButtonSignalDelegate(O1896);
+		b2.SignalRelease += new SPButton.ButtonSignalDelegate(O1898);
 		AddChild(b2);
 
 	}
 
-	public void O1896(O814 button) {
+	public void O1896(SPButton button) {
 		O2751.O2772();
 	}
 
-	public void O1898(O814 button) {
-		O2169.O2034.O2165();
-		O2169.O2046.O2548();
+	public void O1898(SPButton button) {
+		game.menuStack.pop();
+		game.updatingMenu.gotData();
 	}
 
-	public void O1900(O814 button) {
-		int value = (int)button.O626;
+	public void O1900(SPButton button) {
+		int value = (int)button.userData;
 		int amount = 1;
 		if (value == 0) amount = 1;
 		if (value == 1) amount = 5;
@@ -115,12 +115,12 @@ public class O1892 : O2168 {
 		if (value == 14) amount = (50000 * 1000);
 		if (value == 15) amount = (100000 * 1000);
 
-		O2169.O2025.O1957((int)amount);
+		game.board.O1957((int)amount);
 
 		O2751.O2772();
 	}
 
-	public void O1902(O814 button) {
-		O2169.O2034.O2165();
+	public void O1902(SPButton button) {
+		game.menuStack.pop();
 	}
 } 

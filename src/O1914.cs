@@ -1,20 +1,20 @@
 using UnityEngine;
 
 public class O1914 : O2668 {
-	private O2116 installSettings;
+	private DataStore installSettings;
 	private bool firstInstall;
 	private O2788 verifyRequest;
 	
-	public O1914(O2021 game) : base(game) {
+	public O1914(KenoGame game) : base(game) {
 
-		installSettings = new O2116();
-		installSettings.O2122("COHORT", 0d);
+		installSettings = new DataStore();
+		installSettings.setDouble("COHORT", 0d);
 		installSettings.init("FIRST_INSTALL", "install.txt", null);
-		double cohort = installSettings.O2125("COHORT");
+		double cohort = installSettings.getDouble("COHORT");
 		if (cohort < 100) {
 			cohort = O2698.O2706();
-			installSettings.O2122("COHORT", cohort);
-			installSettings.O2132();
+			installSettings.setDouble("COHORT", cohort);
+			installSettings.save();
 			firstInstall = true;
 		}
 
@@ -22,7 +22,7 @@ public class O1914 : O2668 {
 	}
 
 	public long O1919() {
-		double doubleValue = installSettings.O2125("COHORT");
+		double doubleValue = installSettings.getDouble("COHORT");
 		long longValue = (long) doubleValue;
 		return longValue;
 	}
@@ -39,13 +39,13 @@ public class O1914 : O2668 {
 	public void O1923() {
 		O2689.O2696("FIRST_INSTALL");
 		O2675("WELCOME", "Here are some FREE Chips!\nGet More FREE chips\nEvery FOUR hours!");
-		O2169.O2025.O1951(15000);
+		game.board.O1951(15000);
 	}
 
 	public void O1924() {
 		verifyRequest = new O2788();
 		string baseUrl = O1849.O1877();
-		string clientId = O2110.O2114();
+		string clientId = DeviceIdentity.getHashedDeviceId();
 		string url = baseUrl + "/verify.php?cid=" + clientId + "&appname=" + O1849.O1854;
 		verifyRequest.O2792(url);
 	}

@@ -6,10 +6,10 @@ public class O1925 : O486, FMultiTouchableInterface {
 	public string O1928 = string.Empty;
 	public int O1929 = 0x80;
 	public O730 O1926;
-	private List<O2062> cards;
+	private List<KenoCard> cards;
 	public int O1935;
 	public int O1945;
-	public O2021 O1927;
+	public KenoGame O1927;
 	public O559 O1930;
 	private bool[] drawnSpots;
 	public bool O1931;
@@ -23,11 +23,11 @@ public class O1925 : O486, FMultiTouchableInterface {
 	private float lastTouchX;
 	private float lastTouchY;
 	private int creditAmount;
-	private Dictionary<int, O2091> cells;
+	private Dictionary<int, KenoSpot> cells;
 	private O2875 random;
 
-	public O1925(O2021 game) : base() {
-		cards = new List<O2062>();
+	public O1925(KenoGame game) : base() {
+		cards = new List<KenoCard>();
 
 		O1927 = game;
 		creditAmount = 1;
@@ -36,19 +36,19 @@ public class O1925 : O486, FMultiTouchableInterface {
 		O1949("MARK SPOTS OR TOUCH START");
 		
 		O1930 = new O559("Helvetica", O1928);
-		O1930.O600(new UnityEngine.Vector2(0.5f, 0.6f));
+		O1930.set(new UnityEngine.Vector2(0.5f, 0.6f));
 		O1930.O580 = new UnityEngine.Color(1f, 1f, 1f);
 		
 		O1931 = true;
 		O1932 = true;
 		
 		drawnSpots = new bool[80];
-		cells = new Dictionary<int, O2091>();
+		cells = new Dictionary<int, KenoSpot>();
 		
 		for (int i = 0; i < 20; i++) {
-			O2062 anInfo = new O2062();
-			anInfo.O2081(i);
-			anInfo.O2089();
+			KenoCard anInfo = new KenoCard();
+			anInfo.setCardIndex(i);
+			anInfo.load();
 			cards.Add(anInfo);
 		}
 		
@@ -56,8 +56,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 		selectedCard = 0;
 		
 		for (int i = 0; i < O1935; i++) {
-			O2062 anInfo = cards[i];
-			anInfo.O2088();
+			KenoCard anInfo = cards[i];
+			anInfo.markDone();
 		}
 		
 		random = new O2875();
@@ -74,16 +74,16 @@ public class O1925 : O486, FMultiTouchableInterface {
 	public void O1951(long credits) {
 		// Gives the player extra credits
 		O1953(credits);
-		O1927.O2031.O2826(0L);
+		O1927.infoBar.O2826(0L);
 
-		O1927.O2031.O2820();
+		O1927.infoBar.O2820();
 	}
 
 	public void O1953(long credits) {
-		this.O1927.O2025.O1957(1);
-		this.O1927.O2031.O2826(credits);
-		this.O1927.O2032.O2600((long)credits);
-		this.O1927.O2032.O2132();
+		this.O1927.board.O1957(1);
+		this.O1927.infoBar.O2826(credits);
+		this.O1927.playerData.addPenny((long)credits);
+		this.O1927.playerData.save();
 	}
 
 	public bool[] O1955() {
@@ -92,10 +92,10 @@ public class O1925 : O486, FMultiTouchableInterface {
 			marks[i] = false;
 		}
 		for (int i = 0; i < O1935; i++) {
-			O2062 currState = cards[i];
-			if (currState.O2083() && currState.O2063 > 0) {
+			KenoCard currState = cards[i];
+			if (currState.getIsDone() && currState.cardCount > 0) {
 				for (int j = 0; j < 80; j++) {
-					if (currState.O2066[j] == true) {
+					if (currState.pickedSpots[j] == true) {
 						marks[j] = true;
 					}
 				}
@@ -106,9 +106,9 @@ public class O1925 : O486, FMultiTouchableInterface {
 
 	public void O1956() {
 		for (int i = 0; i < O1935; i++) {
-			O2062 anInfo = cards[i];
-			if (anInfo.O2083()) {
-				anInfo.O2090();
+			KenoCard anInfo = cards[i];
+			if (anInfo.getIsDone()) {
+				anInfo.save();
 			}
 		}
 	}
@@ -116,10 +116,10 @@ public class O1925 : O486, FMultiTouchableInterface {
 	// args are the amount of credit to set in cents ($5 = 500)
 	public void O1957(int amount) {
 		creditAmount = amount;
-		O1927.O2028.O1684((int)amount);
+		O1927.bottomBar.O1684((int)amount);
 
 		// update
-		O1927.O2032.O2604((int)amount);
+		O1927.playerData.setDenom((int)amount);
 	}
 
 	public long O1959() {
@@ -130,9 +130,9 @@ public class O1925 : O486, FMultiTouchableInterface {
 		long creditPerBet = O1959();
 		long rv = 0L;
 		for (int i = 0; i < O1935; i++) {
-			O2062 anInfo = cards[i];
-			if (anInfo.O2083()) {
-				long bets = anInfo.O2063;
+			KenoCard anInfo = cards[i];
+			if (anInfo.getIsDone()) {
+				long bets = anInfo.cardCount;
 				long totalBet = bets * creditPerBet;
 				rv += totalBet;
 			}
@@ -161,17 +161,17 @@ public class O1925 : O486, FMultiTouchableInterface {
 	public long O1963() {
 		long rv = 0L;
 		for (int i = 0; i < O1935; i++) {
-			O2062 anInfo = cards[i];
+			KenoCard anInfo = cards[i];
 
-			if (anInfo.O2083()) {
+			if (anInfo.getIsDone()) {
 				// 1) multiplied by how many bets are on
-				long totalMultiple = anInfo.O2063;
+				long totalMultiple = anInfo.cardCount;
 
 				// 2) the paytable amount * totalMultiple
-				long theMatch = anInfo.O2080();
+				long theMatch = anInfo.countPicked();
 				long mark = (long) O1974();
 				long theNumMultiple = O1962();
-				long returnBet = O1927.O2030.O2588(theMatch, mark, totalMultiple, theNumMultiple);
+				long returnBet = O1927.leftPanel.fillTable(theMatch, mark, totalMultiple, theNumMultiple);
 
 				// add to the total amount
 				rv += returnBet;
@@ -180,24 +180,24 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return rv;
 	}
 
-	public O2062 O1964() {
+	public KenoCard O1964() {
 		return cards[selectedCard];
 	}
 
 	public void O1965(int index) {
 		selectedCard = index;
 
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 
 		// light up the state is the number has been selected
 		for (int x = 0; x < 8; x++) {
 			for (int y = 0; y < 10; y++) {
 				int num = x * 10 + y;
-				O2091 cell = cells[num];
-				if (selected.O2074(num)) {
-					cell.O2104();
+				KenoSpot cell = cells[num];
+				if (selected.isPicked(num)) {
+					cell.select();
 				} else {
-					cell.O2105();
+					cell.deselect();
 				}
 			}
 		}
@@ -206,7 +206,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 		// to some random numbers so that the user
 		// doesn't see blank spaces
 
-		int theMatch = selected.O2080();
+		int theMatch = selected.countPicked();
 
 		if (theMatch == 0) {
 			O1977();
@@ -225,58 +225,58 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 
 	public int O1968() {
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 
 		// get an unselected number... uses
 		// this info to weed-out numbers no longer needed
 
-		int selectedNum = selected.O2087();
+		int selectedNum = selected.nextCardCount();
 		O1969(selectedNum);
 		return selectedNum;
 	}
 
 	public void O1969(int spot) {
-		O2062 selected = O1964();
-		selected.O2085(spot);
+		KenoCard selected = O1964();
+		selected.setCardCount(spot);
 
 		// this is for the system to remember in case of a resend
-		O1927.O2031.O2824((long) spot);
+		O1927.infoBar.O2824((long) spot);
 
 		UpdatePayout();
 	}
 
 	public int O1971() {
-		O2062 selected = O1964();
-		return selected.O2063;
+		KenoCard selected = O1964();
+		return selected.cardCount;
 	}
 	
 	public void O1972() {
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 		// clear it
 		for (int i = 0; i < 80; i++) {
-			selected.O2070(i);
+			selected.clearHit(i);
 		}
 	}
 	
 	public int O1973() {
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 		
 		// get an unselected number... uses
 		// this info to weed-out numbers no longer needed
 		
 		while (true) {
 			int num = RandomSpot();
-			if (selected.O2068(num)) {
+			if (selected.isSpotFree(num)) {
 				return num;
 			}
 		}
 	}
 	
 	public int O1974() {
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 		int rv = 0;
 		for (int i = 0; i < 80; i++) {
-			if (drawnSpots[i] && selected.O2074(i)) {
+			if (drawnSpots[i] && selected.isPicked(i)) {
 				rv += 1;
 			}
 		}
@@ -284,8 +284,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 	
 	public int O1975() {
-		O2062 selected = O1964();
-		int num = selected.O2080();
+		KenoCard selected = O1964();
+		int num = selected.countPicked();
 		return num;
 	}
 	
@@ -293,12 +293,12 @@ public class O1925 : O486, FMultiTouchableInterface {
 		tickCount += 1;
 
 		O1929 += 1;
-		O2062 selected = O1964();
-		int num = selected.O2080();
+		KenoCard selected = O1964();
+		int num = selected.countPicked();
 		if (O1971() == 0) {
 			O1949("MAKE BET ON THIS CARD");
 		} else if (num >= 2) {
-			if (O1927.O2028.O1680) {
+			if (O1927.bottomBar.O1680) {
 				O1949("MAKE BET OR TOUCH START");
 			} else if (num == 10) {
 				O1949("REMOVE SPOTS OR TOUCH START");
@@ -306,7 +306,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 				O1949("CHANGE SPOTS OR TOUCH START");
 			}
 		} else {
-			if (O1927.O2028.O1680) {
+			if (O1927.bottomBar.O1680) {
 				O1949("MAKE BET");
 			} else {
 				O1949("MARK SPOTS");
@@ -314,7 +314,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 		}
 
 		if (!O1931) {
-			this.O1930.O577 = string.Empty;
+			this.O1930.text = string.Empty;
 			this.O1929 = 0x80;
 			return;
 		}
@@ -329,8 +329,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 
 		for (int i = 0; i < 2; i++) {
 			O1930.scale = 1f;
-			O1930.O577 = text;
-			float num2 = O1938 / O1930.O581.height;
+			O1930.text = text;
+			float num2 = O1938 / O1930.textRect.height;
 			this.O1930.scale = num2 * 0.45f;
 			if (O1929 < 0x80) {
 				O1930.O580 = new Color(1f, 1f, 0f);
@@ -342,11 +342,11 @@ public class O1925 : O486, FMultiTouchableInterface {
 	
 	public void O1977() {
 		// Light up the spots if selected
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 		for (int x = 0; x < 8; x++) {
 			for (int y = 0; y < 10; y++) {
 				int num = x * 10 + y;
-				if (selected.O2074(num)) {
+				if (selected.isPicked(num)) {
 					O1989(y, x, true);
 				}
 			}
@@ -354,16 +354,16 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 	
 	public void O1978() {
-		O2062 selected = O1964();
-		int currSelectNum = selected.O2080();
+		KenoCard selected = O1964();
+		int currSelectNum = selected.countPicked();
 		O1977();
 		O1987(currSelectNum);
 	}
 	
 	public void O1979() {
 		for (int i = 0; i < 80; i++) {
-			O2091 cell = cells[i];
-			cell.O2100();
+			KenoSpot cell = cells[i];
+			cell.refresh();
 			drawnSpots[i] = false;
 		}
 		this.O1945 = 0;
@@ -373,22 +373,22 @@ public class O1925 : O486, FMultiTouchableInterface {
 		int mark = O1974();
 		int theMatch = O1975();
 
-		O2062 currInfo = O1964();
-		int numbets = currInfo.O2063;
+		KenoCard currInfo = O1964();
+		int numbets = currInfo.cardCount;
 		
-		if (O1927.O2030 == null) {
+		if (O1927.leftPanel == null) {
 			return;
 		}
 		long extraMultiple = O1962();
 
-		O1927.O2030.O2588(theMatch, mark, numbets, extraMultiple);
+		O1927.leftPanel.fillTable(theMatch, mark, numbets, extraMultiple);
 	}
 
 	public bool O1981(int spot) {
 		drawnSpots[spot] = true;
-		O2091 cell = cells[spot];
-		bool rv = cell.O2108();
-		if (cell.O2095) {
+		KenoSpot cell = cells[spot];
+		bool rv = cell.hit();
+		if (cell.hasMarker) {
 			O1945 += 1;
 		}
 		UpdatePayout();
@@ -396,12 +396,12 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 
 	public void O1983(int spot) {
-		O2062 selected = O1964();
-		selected.O2072(spot);
+		KenoCard selected = O1964();
+		selected.setHit(spot);
 
-		O2091 cell = cells[spot];
-		cell.O2101("egg");
-		cell.O2095 = true;
+		KenoSpot cell = cells[spot];
+		cell.showMarker("egg");
+		cell.hasMarker = true;
 		UpdatePayout();
 	}
 
@@ -418,7 +418,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 
 	public void O1986() {
-		O2062 selected = O1964();
+		KenoCard selected = O1964();
 		while (true) {
 			int value = RandomSpot();
 			int y = value / 10;
@@ -426,7 +426,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 			
 			int num = (y * 10) + x;
 
-			if (!selected.O2074(num)) {
+			if (!selected.isPicked(num)) {
 				O1989(x, y, true);
 				break;
 			}
@@ -454,36 +454,36 @@ public class O1925 : O486, FMultiTouchableInterface {
 			return;
 		}
 
-		O2062 currState = O1964();
-		int numBets = currState.O2063;
+		KenoCard currState = O1964();
+		int numBets = currState.cardCount;
 		if (numBets == 0) {
-			O1927.O2037.O2675("BET ON THIS CARD", "Bet on this card\nBefore marking spots");
+			O1927.messageMenu.O2675("BET ON THIS CARD", "Bet on this card\nBefore marking spots");
 			O2751.O2773();
 			return;
 		}
 		int num = (row * 10) + column;
-		int curr = currState.O2080();
-		O2091 cell = cells[num];
+		int curr = currState.countPicked();
+		KenoSpot cell = cells[num];
 
-		if (!currState.O2074(num) && curr == 10) {
-			O1927.O2037.O2675("MAX SPOTS SELECTED", "MAXIMUM SPOTS YOU CAN\nSELECT IS 10");
+		if (!currState.isPicked(num) && curr == 10) {
+			O1927.messageMenu.O2675("MAX SPOTS SELECTED", "MAXIMUM SPOTS YOU CAN\nSELECT IS 10");
 			O2751.O2773();
 			return;
 		}
 
-		currState.O2076(num);
+		currState.togglePick(num);
 		if (automatic) {
-			cell.O2106();
+			cell.toggle();
 		} else {
-			cell.O2107();
+			cell.toggleWithSound();
 		}
 		UpdatePayout();
 		
-		if (O1927.O2028 == null) {
+		if (O1927.bottomBar == null) {
 			return;
 		}
 
-		O1927.O2028.O1686();
+		O1927.bottomBar.O1686();
 	}
 
 	public void O1993() {
@@ -532,8 +532,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 			if (!this.O1932) {
 				flag2 = true;
 			}
-			if (this.O1927.O2028.O1680 && this.O1932) {
-				this.O1927.O2037.O2675("MAKE A BET FIRST", "MAKE A BET ON THIS CARD\nBEFORE SELECTING SPOTS");
+			if (this.O1927.bottomBar.O1680 && this.O1932) {
+				this.O1927.messageMenu.O2675("MAKE A BET FIRST", "MAKE A BET ON THIS CARD\nBEFORE SELECTING SPOTS");
 				O2751.O2773();
 				flag2 = true;
 			}
@@ -622,7 +622,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 	
 	public bool HandleMultiTouch(FTouch[] touches) {
-		if (!this.O1927.O2034.O2159()) {
+		if (!this.O1927.menuStack.isIdle()) {
 			return true;
 		}
 		foreach (FTouch fTouch in touches) {
@@ -653,7 +653,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return num2;
 	}
 
-	public void init(float height, O2021 game) {
+	public void init(float height, KenoGame game) {
 		this.O1927 = game;
 		
 		this.O1926 = new O730("green");
@@ -689,10 +689,10 @@ public class O1925 : O486, FMultiTouchableInterface {
 
 		for (int y = 0; y < 8; y++) {
 			for (int x = 0; x < 10; x++) {
-				O2091 cell = new O2091();
-				cell.O2093 = O1938;
-				cell.O2092 = O1937;
-				int num = cell.O2097(x, y);
+				KenoSpot cell = new KenoSpot();
+				cell.cellSize = O1938;
+				cell.rowGap = O1937;
+				int num = cell.create(x, y);
 				this.cells.Add(num, cell);
 				
 				AddChild(cell);
@@ -701,7 +701,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 		
 		this.O1930.x = O1926.O746 / 2f;
 		this.O1930.y = O1926.O747 / 2f;
-		float num2 = O1938 / O1930.O581.height;
+		float num2 = O1938 / O1930.textRect.height;
 		O1930.O630 = num2 * 0.55f;
 		O1930.O631 = num2 * 0.55f;
 		this.AddChild(O1930);

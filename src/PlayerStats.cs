@@ -1,7 +1,7 @@
 using System;
 
 
-public class PlayerStats : Stats
+public class PlayerStats : DataStore
 {
     public PlayerStats()
     {
@@ -28,7 +28,7 @@ public class PlayerStats : Stats
     }
     public void resetPenny()
     {
-        setPenny(100);
+        setPenny(1000);
     }
     public void printPenny()
     {

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 
 
-public class StoreView : popupView
+public class StoreView : MenuView
 {
     float firstY;
     float cellH;
@@ -18,7 +18,7 @@ public class StoreView : popupView
     List<IAPProduct> gotProducts = new List<IAPProduct>();
 
     //===========================================================
-    public StoreView(viewManager targetVM) : base(targetVM)
+    public StoreView(KenoGame targetVM) : base(targetVM)
     {
         integrateIAP();
         getProducts();
@@ -34,30 +34,30 @@ public class StoreView : popupView
     //===========================================================
     public void integrateIAP()
     {
-        string uniqueID = GameSetup.IAP_UNIQUE_ID;
+        string uniqueID = O1849.O1855;
         IAP.init(uniqueID);
     }
     //===========================================================
     public void getProducts()
     {
         goodLoad = false;
-        string[] IDs = GameSetup.PRODUCTS_ID;
-        string[] names = GameSetup.PRODUCTS_NAMES;
+        string[] IDs = O1849.O1857;
+        string[] names = O1849.O1858;
         gotProducts = new List<IAPProduct>();
 
-        robot.doLog("STORE&step=REQUEST_PRODUCTS");
+        O2689.O2696("STORE&step=REQUEST_PRODUCTS");
         IAP.requestProductData(
             IDs, 
             names,
             delegate(List<IAPProduct> products) {
                 if (products==null) {
-                    robot.doLog("STORE&mz=Error_Receiving_Product_List");
+                    O2689.O2696("STORE&mz=Error_Receiving_Product_List");
                     goodLoad = true;
                     checkErrors();
                     return;
                 }
                 int cnt = products.Count;
-                robot.doLog("STORE&step=productCount_"+cnt);
+                O2689.O2696("STORE&step=productCount_"+cnt);
                 for (int a=0;a<cnt;a++) {
                     IAPProduct p = products[a];
 
@@ -85,11 +85,11 @@ public class StoreView : popupView
     public void awardProduct(string productID)
     {
         long credits = getProductAmount(productID);
-        GameLogic.player.setTotalCycleCount(0);
-        GameLogic.CREDITS_ADD(credits);
-        robot.doLog("STORE&step=AWARD&productid="+productID+"&penny="+credits);
+        game.playerData.setTotalCycleCount(0);
+        game.board.O1951(credits);
+        O2689.O2696("STORE&step=AWARD&productid="+productID+"&penny="+credits);
         resume();
-        GameLogic.INFO_MESSAGE("WOOO HOOO!","WE LOVE YOU\nAWARD "+credits+" CREDITS");
+        game.messageMenu.O2675("WOOO HOOO!","WE LOVE YOU\nAWARD "+credits+" CREDITS");
     }
     //===========================================================
     public void purchaseConsumableProductSucceeded(string productIdentifier)
@@ -121,23 +121,23 @@ public class StoreView : popupView
 
         if (show_user_message==true) {
             string message = "PURCHASE FAILED\n"+error;
-            GameLogic.INFO_MESSAGE("FAILED",message);
+            game.messageMenu.O2675("FAILED",message);
         }
     }
     //===========================================================
     public void purchaseConsumableProduct(string iap)
     {
         string theProductID = iap;
-        robot.doLog("STORE&step=TRY&item="+theProductID);
+        O2689.O2696("STORE&step=TRY&item="+theProductID);
         IAP.purchaseConsumableProduct(
             theProductID,
             delegate(bool didSucceed) {
                 if (didSucceed) {
-                    robot.doLog("STORE&step=GOOD&item="+theProductID);
+                    O2689.O2696("STORE&step=GOOD&item="+theProductID);
                     purchaseConsumableProductSucceeded(theProductID);
                 }
                 else {
-                    robot.doLog("STORE&step=BAD&item="+theProductID);
+                    O2689.O2696("STORE&step=BAD&item="+theProductID);
                     purchaseConsumableProductFailed(theProductID);
                 }
                 return;
@@ -157,7 +157,7 @@ public class StoreView : popupView
     {
         float 
         gotoY = this.y;
-        this.y = -Futile.screen.height / 2;
+        this.y = -Futile.screen.O382 / 2;
         TweenConfig 
         tc = new TweenConfig()
             .floatProp("y",gotoY,false)
@@ -169,26 +169,26 @@ public class StoreView : popupView
     public long getProductAmount(string IAP)
     {
         long amount = 0;
-        if (IAP.Equals("com.aldero.kenoeggs.chip1")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_1;
+        if (IAP.Equals(O1849.O1857[0])) {
+            amount = O1849.IAP_PENNY_AMOUNT_1;
         }
-        if (IAP.Equals("com.aldero.kenoeggs.chip2")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_2;
+        if (IAP.Equals(O1849.O1857[1])) {
+            amount = O1849.IAP_PENNY_AMOUNT_2;
         }
-        if (IAP.Equals("com.aldero.kenoeggs.chip3")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_3;
+        if (IAP.Equals(O1849.O1857[2])) {
+            amount = O1849.IAP_PENNY_AMOUNT_3;
         }
-        if (IAP.Equals("com.aldero.kenoeggs.chip4")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_4;
+        if (IAP.Equals(O1849.O1857[3])) {
+            amount = O1849.IAP_PENNY_AMOUNT_4;
         }
-        if (IAP.Equals("com.aldero.kenoeggs.chip5")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_5;
+        if (IAP.Equals(O1849.O1857[4])) {
+            amount = O1849.IAP_PENNY_AMOUNT_5;
         }
-        if (IAP.Equals("com.aldero.kenoeggs.chip6")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_6;
+        if (IAP.Equals(O1849.O1857[5])) {
+            amount = O1849.IAP_PENNY_AMOUNT_6;
         }       
-        if (IAP.Equals("com.aldero.kenoeggs.chip7")) {
-            amount = GameSetup.IAP_PENNY_AMOUNT_7;
+        if (IAP.Equals(O1849.O1857[6])) {
+            amount = O1849.IAP_PENNY_AMOUNT_7;
         }
         return amount;
     }
@@ -215,44 +215,44 @@ public class StoreView : popupView
     //===========================================================
     public void gotData()
     {
-        long a = GameSetup.IAP_PENNY_AMOUNT_1;
+        long a = O1849.IAP_PENNY_AMOUNT_1;
         Debug.Log("VIAL = "+a);
-        a = GameSetup.IAP_PENNY_AMOUNT_2;
+        a = O1849.IAP_PENNY_AMOUNT_2;
         Debug.Log("POUCH = "+a);
-        a = GameSetup.IAP_PENNY_AMOUNT_3;
+        a = O1849.IAP_PENNY_AMOUNT_3;
         Debug.Log("CAN = "+a);
-        a = GameSetup.IAP_PENNY_AMOUNT_4;
+        a = O1849.IAP_PENNY_AMOUNT_4;
         Debug.Log("BOTTLE = "+a);    
-        a = GameSetup.IAP_PENNY_AMOUNT_5;
+        a = O1849.IAP_PENNY_AMOUNT_5;
         Debug.Log("JAR = "+a);     
-        a = GameSetup.IAP_PENNY_AMOUNT_6;
+        a = O1849.IAP_PENNY_AMOUNT_6;
         Debug.Log("PILE = "+a);    
-        a = GameSetup.IAP_PENNY_AMOUNT_7;
+        a = O1849.IAP_PENNY_AMOUNT_7;
         Debug.Log("TON = "+a);     
 
         int cnt = gotProducts.Count;
         if (cnt==0) {
             Debug.Log("NO PRODUCTS ARE AVAILABLE NOW!");
-            GameLogic.INFO_MESSAGE("CANT CONNECT TO STORE","INTERNET DOWN?\nBE SURE INTERNET IS UP\nAND TRY AGAIN IN A FEW MINUTES");
-            robot.doLog("STORE&step=NOLOAD");
+            game.messageMenu.O2675("CANT CONNECT TO STORE","INTERNET DOWN?\nBE SURE INTERNET IS UP\nAND TRY AGAIN IN A FEW MINUTES");
+            O2689.O2696("STORE&step=NOLOAD");
             getProducts();
             return;
         }
-        robot.doLog("STORE&step=ENTER");
+        O2689.O2696("STORE&step=ENTER");
         assignProducts();
         transitionIn();
-        transitionToActive();
+        show();
     }
     //============================================================
     public SPButton makeButton(string txt, float w, float h)
     {
         string bName = "TheCycleButton"+w+h;
-        if (!Futile.atlasManager.DoesContainElementWithName(bName)) {
-            SKImages 
-            im = new SKImages();
+        if (!Futile.atlasManager.O58(bName)) {
+            O1742 
+            im = new O1742();
             Texture2D
-            tex = im.getRoundedRect((int)(w*Futile.resourceScale),(int)(h*Futile.resourceScale));
-            Futile.atlasManager.LoadAtlasFromTexture(bName,tex);
+            tex = im.O1745((int)(w*Futile.resourceScale),(int)(h*Futile.resourceScale));
+            Futile.atlasManager.O60(bName,tex);
         }
         SPButton button = new SPButton(bName);
         button.AddLabel("HelveticaStroke",txt, new Color(1f,1f,1f));
@@ -306,7 +306,7 @@ public class StoreView : popupView
         x = maxW / 2;
         y = maxH / 2;
         var bg = createBackground(bgWidth,bgHeight);
-        bg.baseColor = new Color(0f,0.6f,0f);
+        bg.O745 = new Color(0f,0.6f,0f);
         //=============================================
 
         SPButton b = makeButton("VIAL OF CREDITS     $0.99\n100 CREDITS",buttonWidth,buttonHeight);
@@ -363,7 +363,7 @@ public class StoreView : popupView
         bb.SignalPress += goBackHandler;
         //================================================
 
-        switchedOn = false;
+        isScrollable = false;
     }
     //===================================================================
     public void productPressHandler(SPButton sender)
@@ -373,13 +373,13 @@ public class StoreView : popupView
     //===================================================================
     public void resume()
     {
-        robot.doLog("STORE&step=EXIT");
-        transitionOut();
+        O2689.O2696("STORE&step=EXIT");
+        hide();
     }
     //===================================================================
     public void goBackHandler(SPButton sender)
     {
-        MySound.playClick();
+        O2751.O2772();
         resume();
     }
     //=================================================================
@@ -390,7 +390,7 @@ public class StoreView : popupView
             return;
         }
         if (errorString.Length>3) {
-            robot.doLog("STORE&error="+errorString);
+            O2689.O2696("STORE&error="+errorString);
         }
         lastErrorString = errorString;
     }

@@ -2,10 +2,10 @@ using System;
 using UnityEngine;
 
 
-public class popupViewMinigameReward : popupView
+public class popupViewMinigameReward : MenuView
 {
-    Stats PS;
-    SKLabel L1;
+    DataStore PS;
+    O559 L1;
     PopupInterface PI;
 
     float WW;
@@ -14,13 +14,13 @@ public class popupViewMinigameReward : popupView
     string patreonMessages = string.Empty;
 
     //=============================================
-    public popupViewMinigameReward(viewManager targetVM) : base(targetVM)
+    public popupViewMinigameReward(KenoGame targetVM) : base(targetVM)
     {
         PI = new PopupInterface();
-        PS = new Stats();
-        PS.setNumber("RESET_TIME",43200);
-        PS.setNumber("LAST_SHOW_TIME",0);
-        PS.setNumber("TIME_TILL_SHOW",43200);
+        PS = new DataStore();
+        PS.setDouble("RESET_TIME",43200);
+        PS.setDouble("LAST_SHOW_TIME",0);
+        PS.setDouble("TIME_TILL_SHOW",43200);
         PS.init("POPUPADVERT","popupadvert.txt",null);
     }
     //==========================================================
@@ -31,15 +31,15 @@ public class popupViewMinigameReward : popupView
 
         bool testMode = false;
 
-        double lastTimeMS = PS.getNumber("LAST_SHOW_TIME");
-        double tillShowMS = PS.getNumber("TIME_TILL_SHOW");
-        double resetShowMS = PS.getNumber("RESET_TIME");
+        double lastTimeMS = PS.getDouble("LAST_SHOW_TIME");
+        double tillShowMS = PS.getDouble("TIME_TILL_SHOW");
+        double resetShowMS = PS.getDouble("RESET_TIME");
 
         if (testMode) {
             tillShowMS = 0;
         }
 
-        double diffMS = robot.timeMS() - lastTimeMS;
+        double diffMS = O2698.O2706() - lastTimeMS;
         if (diffMS<tillShowMS) {
             double remainS = tillShowMS - diffMS;
             int secRemain = (int)remainS;
@@ -72,20 +72,19 @@ public class popupViewMinigameReward : popupView
         playerMessages = thisText;
 
         L1.text = thisText;
-        string cut_text = robot.getWordWrap(L1,WW-16);
+        string cut_text = O2698.getWordWrap(L1,WW-16);
         L1.text = cut_text;
 
         patreonMessages = urlOut;
 
         // ================================
 
-        lastTimeMS = robot.timeMS();
-        PS.setNumber("LAST_SHOW_TIME",lastTimeMS);
-        PS.setNumber("TIME_TILL_SHOW",tillShowMS);
-        PS.setNumber("RESET_TIME",resetShowMS);
+        lastTimeMS = O2698.O2706();
+        PS.setDouble("LAST_SHOW_TIME",lastTimeMS);
+        PS.setDouble("TIME_TILL_SHOW",tillShowMS);
+        PS.setDouble("RESET_TIME",resetShowMS);
         PS.save();
-        robot.backDrop(this,1);
-        transitionToActive();
+        show();
         return true;
     }
     //=============================================
@@ -98,12 +97,12 @@ public class popupViewMinigameReward : popupView
         x = maxW/2;
         y = maxH/2;
         var bg = createBackground(bgWidth,bgWidth);
-        bg.baseColor = new Color(0.8f,0,0.6f);
+        bg.O745 = new Color(0.8f,0,0.6f);
 
         float cellH = bgWidth/12;
 
         //=============================================
-        L1 = new SKLabel("HelveticaStroke","M");
+        L1 = new O559("HelveticaStroke","M");
 
         L1.scale = cellH / L1.textRect.height;
         L1.SetPivot(0.5f,0.5f);
@@ -111,7 +110,7 @@ public class popupViewMinigameReward : popupView
         L1.y = 0 + (1*cellH);
         AddChild(L1);
         L1.text = "VIDEO POKER\n\nVideo Poker is FREE TODAY!\nGet it NOW!";
-        string cut_text = robot.getWordWrap(L1,WW-16);
+        string cut_text = O2698.getWordWrap(L1,WW-16);
         L1.text = cut_text;
         //=============================================
         float row0 = -bgWidth / 2;
@@ -121,7 +120,7 @@ public class popupViewMinigameReward : popupView
 
         row0 += cellH;
         row0 += 8;
-        SPButton b5 = ButtonMaker.makeButton("OKAY!",cellH,0.5f);
+        SPButton b5 = O1714.O1715("OKAY!",cellH,0.5f);
         b5.x = 0;
         b5.y = row0;
         b5.SignalPress += clickOkHandler;
@@ -130,7 +129,7 @@ public class popupViewMinigameReward : popupView
 
         //=============================================
         row0 -= cellH;
-        SPButton b6 = ButtonMaker.makeButton("No, Thanks!",cellH,0.5f);
+        SPButton b6 = O1714.O1715("No, Thanks!",cellH,0.5f);
         b6.x = 0;
         b6.y = row0;
         b6.y -= 4;
@@ -138,22 +137,22 @@ public class popupViewMinigameReward : popupView
         AddChild(b6);
         //=============================================
 
-        switchedOn = false;
+        isScrollable = false;
     }
     //==========================================
     public void sendPatreon(string playerGot, int reaction)
     {
-        robot.doLog("ADPOP&txt="+playerGot+"&res="+reaction);
+        O2689.O2696("ADPOP&txt="+playerGot+"&res="+reaction);
     }
     //===========================================
     public void doTheLink()
     {
-        double time_till_show = PS.getNumber("TIME_TILL_SHOW");
-        double out_of_show = PS.getNumber("RESET_TIME");
+        double time_till_show = PS.getDouble("TIME_TILL_SHOW");
+        double out_of_show = PS.getDouble("RESET_TIME");
         time_till_show = out_of_show;
-        PS.setNumber("TIME_TILL_SHOW",time_till_show);
+        PS.setDouble("TIME_TILL_SHOW",time_till_show);
         PS.save();
-        transitionOut();
+        hide();
         Application.OpenURL(patreonMessages);
     }
     //===========================================
@@ -167,7 +166,7 @@ public class popupViewMinigameReward : popupView
     //===========================================
     public void clickNoHandler(SPButton sender)
     {
-        double donateSpend = robot.getThatDonateTotal();
+        double donateSpend = O2698.getThatDonateTotal();
         if (donateSpend<0.02f) {
             sendPatreon(playerMessages,2);
             doTheLink();
@@ -175,8 +174,8 @@ public class popupViewMinigameReward : popupView
         }
         sendPatreon(playerMessages,0);
         PS.save();
-        transitionOut();
-        MySound.playClick();
+        hide();
+        O2751.O2772();
     }
     //===========================================
     public override void process()

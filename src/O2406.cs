@@ -1,0 +1,91 @@
+using System;
+using UnityEngine;
+
+public class O2406 : MenuView {
+	// A gift is ready four hours after the last one, and on the first start.
+	public const double WAIT_SECONDS = 4 * 60 * 60;
+	public const long GIFT_CREDITS = 1000;
+	private DataStore giftData;
+	private O559 statusLabel;
+	private SPButton collectButton;
+
+	public O2406(KenoGame game) : base(game) {
+		giftData = new DataStore();
+		giftData.setDouble("LAST_GIFT_TIME", 0d);
+		giftData.init("FREE_GIFT", "freegift.txt", null);
+	}
+
+	public bool O2425() {
+		return O2426() <= 0;
+	}
+
+	// Seconds still to wait; 0 or less when the gift is ready.
+	public int O2426() {
+		double readyTime = giftData.getDouble("LAST_GIFT_TIME") + WAIT_SECONDS;
+		return (int)Math.Ceiling(readyTime - O2698.O2706());
+	}
+
+	public override void createView(float width, float height) {
+		base.createView(width, height);
+		this.x = width / 2.0f;
+		this.y = height / 2.0f;
+
+		float panelHeight = height * 0.7f;
+		O730 bg = createBackground(width * 0.5f, panelHeight);
+		bg.O745 = new Color(0.0f, 0.6f, 0.0f);
+
+		float rowHeight = panelHeight / 6.0f;
+		O559 tf = new O559("HelveticaStroke", "FREE GIFT");
+		tf.scale = rowHeight * 0.6f / tf.textRect.height;
+		tf.y = rowHeight * 2.0f;
+		AddChild(tf);
+
+		statusLabel = new O559("HelveticaStroke", "M");
+		statusLabel.scale = rowHeight * 0.4f / statusLabel.textRect.height;
+		statusLabel.y = rowHeight * 0.7f;
+		AddChild(statusLabel);
+
+		collectButton = O1714.O1715("COLLECT", rowHeight * 0.8f, 0.3f);
+		collectButton.y = -rowHeight * 0.7f;
+		collectButton.SignalRelease += new SPButton.ButtonSignalDelegate(collectHandler);
+		AddChild(collectButton);
+
+		SPButton closeButton = O1714.O1715("CLOSE", rowHeight * 0.8f, 0.3f);
+		closeButton.y = -rowHeight * 2.0f;
+		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(closeHandler);
+		AddChild(closeButton);
+		refresh();
+	}
+
+	// COLLECT shows only when the gift is ready; otherwise the time still to wait, as H:MM:SS.
+	private void refresh() {
+		int wait = O2426();
+		collectButton.O628 = wait <= 0;
+		if (wait <= 0) {
+			statusLabel.text = "YOUR FREE GIFT\nIS READY!";
+			return;
+		}
+		statusLabel.text = "NEXT FREE GIFT IN\n" + (wait / 3600) + ":" + (wait / 60 % 60).ToString("00") + ":" + (wait % 60).ToString("00");
+	}
+
+	public void collectHandler(SPButton button) {
+		if (!O2425()) {
+			return;
+		}
+		giftData.setDouble("LAST_GIFT_TIME", O2698.O2706());
+		giftData.save();
+		hide();
+		game.board.O1951(GIFT_CREDITS);
+		game.messageMenu.O2675("FREE GIFT", "YOU GOT " + GIFT_CREDITS + "\nFREE CREDITS!\n\nNEXT GIFT IN 4 HOURS");
+	}
+
+	public void closeHandler(SPButton button) {
+		O2751.O2772();
+		hide();
+	}
+
+	public override void process() {
+		base.process();
+		refresh();
+	}
+}

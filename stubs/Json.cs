@@ -1,0 +1,54 @@
+// Stand-in for the JSON library the game used (O1581), handed on to System.Text.Json:
+// O1582 parses to Dictionary<string, object>, List<object>, string, long, double, bool or null;
+// O1584 writes such values back out.
+using System.Collections.Generic;
+using System.Text.Json;
+
+public static class O1581
+{
+  /// Parses JSON text; text that is not JSON gives null.
+  public static object O1582(string json) {
+    try {
+      using (JsonDocument document = JsonDocument.Parse(json)) {
+        return Convert(document.RootElement);
+      }
+    } catch (JsonException) {
+      return null;
+    }
+  }
+
+  public static string O1584(object value) {
+    return JsonSerializer.Serialize(value);
+  }
+
+  private static object Convert(JsonElement element) {
+    switch (element.ValueKind) {
+      case JsonValueKind.Object:
+        Dictionary<string, object> values = new Dictionary<string, object>();
+        foreach (JsonProperty property in element.EnumerateObject()) {
+          values[property.Name] = Convert(property.Value);
+        }
+        return values;
+      case JsonValueKind.Array:
+        List<object> items = new List<object>();
+        foreach (JsonElement item in element.EnumerateArray()) {
+          items.Add(Convert(item));
+        }
+        return items;
+      case JsonValueKind.String:
+        return element.GetString();
+      case JsonValueKind.Number:
+        long whole;
+        if (element.TryGetInt64(out whole)) {
+          return whole;
+        }
+        return element.GetDouble();
+      case JsonValueKind.True:
+        return true;
+      case JsonValueKind.False:
+        return false;
+      default:
+        return null;
+    }
+  }
+}
