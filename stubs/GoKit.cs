@@ -65,13 +65,12 @@ public static class Go
   /// Moves every tween on by the given seconds; a finished one is set to its end and dropped.
   public static void update(float deltaTime) {
     foreach (AbstractTween tween in tweens.ToArray()) {
-      bool started = tween.elapsed >= 0f;
       tween.elapsed += deltaTime;
       if (tween.elapsed < 0f) {
         continue;
       }
       TweenConfig config = tween.config;
-      if (!started) {
+      if (tween.startValues == null) {
         tween.startValues = new float[config.names.Count];
         for (int i = 0; i < config.names.Count; i++) {
           tween.startValues[i] = Get(tween.target, config.names[i]);
