@@ -48,7 +48,7 @@ public class Host
     }
   }
 
-  private UnityEngine.Touch TouchAt(float x, float y, TouchPhase phase) {
+  public UnityEngine.Touch TouchAt(float x, float y, TouchPhase phase) {
     UnityEngine.Touch touch = new UnityEngine.Touch();
     touch.position = new Vector2(x * Futile.displayScale, y * Futile.displayScale);
     touch.phase = phase;

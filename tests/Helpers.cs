@@ -19,10 +19,15 @@ public class Game : IDisposable
 
   /// A game whose welcome gift and free gift were already given, so no message shows at start.
   public static Game Quiet() {
+    return Seeded().Start();
+  }
+
+  /// The same, not started yet.
+  public static Game Seeded() {
     Game game = new Game();
     game.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (O2698.O2706() - 60) + "}");
     game.Write("service/verified.txt", O2698.O2731(SystemInfo.deviceUniqueIdentifier) + "\n");
-    return game.Start();
+    return game;
   }
 
   public void Write(string name, string text) {

@@ -1,0 +1,68 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BoardTests
+{
+  [Fact]
+  public void TappingASpotMarksAndUnmarksIt() {
+    using (Game g = Game.Quiet()) {
+      int marked = Enumerable.Range(0, 80).First(s => g.card.isPicked(s));
+      g.TapSpot(marked);
+      Assert.False(g.card.isPicked(marked));
+      Assert.True(g.Shows("MARKED 9"));
+      Assert.True(g.Shows((marked + 1).ToString()));
+      g.TapSpot(marked);
+      Assert.True(g.card.isPicked(marked));
+      Assert.True(g.Shows("MARKED 10"));
+    }
+  }
+
+  [Fact]
+  public void AnEleventhSpotIsRefusedAndTheMessageBlocksTheBoard() {
+    using (Game g = Game.Quiet()) {
+      int free = Enumerable.Range(0, 80).First(s => !g.card.isPicked(s));
+      g.TapSpot(free);
+      Assert.False(g.card.isPicked(free));
+      Assert.True(g.Shows("MAX SPOTS SELECTED"));
+      int marked = Enumerable.Range(0, 80).First(s => g.card.isPicked(s));
+      g.TapSpot(marked);
+      Assert.True(g.card.isPicked(marked));
+      g.TapLabel("OK");
+      Assert.False(g.Shows("MAX SPOTS SELECTED"));
+      g.host.Frames(60);
+      g.TapSpot(marked);
+      Assert.False(g.card.isPicked(marked));
+    }
+  }
+
+  [Fact]
+  public void AFastDragMarksTheCellsBetweenItsPoints() {
+    using (Game g = Game.Seeded()) {
+      g.Write("kenoCard0.txt", Game.CardWith(70, 71));
+      g.Start();
+      Vector2 from = g.SpotAt(2);
+      Vector2 to = g.SpotAt(7);
+      g.host.Frame(g.host.TouchAt(from.x, from.y, TouchPhase.Began));
+      g.host.Frame(g.host.TouchAt(to.x, to.y, TouchPhase.Moved));
+      g.host.Frame(g.host.TouchAt(to.x, to.y, TouchPhase.Ended));
+      Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 70, 71 }, Enumerable.Range(0, 80).Where(s => g.card.isPicked(s)));
+    }
+  }
+
+  [Fact]
+  public void QuickPickKeepsTheCount() {
+    using (Game g = Game.Seeded()) {
+      g.Write("kenoCard0.txt", Game.CardWith(0, 1, 2, 3));
+      g.Start();
+      Assert.True(g.Shows("MARKED 4"));
+      bool moved = false;
+      for (int i = 0; i < 5 && !moved; i++) {
+        g.TapLabel("QUICK PICK");
+        Assert.Equal(4, g.card.countPicked());
+        moved = !(g.card.isPicked(0) && g.card.isPicked(1) && g.card.isPicked(2) && g.card.isPicked(3));
+      }
+      Assert.True(moved);
+    }
+  }
+}
