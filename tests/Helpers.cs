@@ -55,13 +55,14 @@ public class Game : IDisposable
     return host.ScreenLines();
   }
 
+  /// Whether a shown sprite or label has just this element or text.
   public bool Shows(string text) {
-    return Screen().Any(line => line.EndsWith(" " + text));
+    return Screen().Any(line => line.Split(' ', 4)[3] == text);
   }
 
-  /// Taps the front-most shown label with this text.
+  /// Taps the front-most shown label with just this text.
   public void TapLabel(string text) {
-    string[] words = Screen().Last(line => line.StartsWith("label ") && line.EndsWith(" " + text)).Split(' ');
+    string[] words = Screen().Last(line => line.StartsWith("label ") && line.Split(' ', 4)[3] == text).Split(' ');
     host.Tap(float.Parse(words[1]), float.Parse(words[2]));
   }
 
