@@ -38,7 +38,11 @@ public class Game : IDisposable
     return File.ReadAllText(Path.Combine(data, name));
   }
 
+  /// Starts the game, or starts it again after quitting it.
   public Game Start() {
+    if (host != null) {
+      host.Quit();
+    }
     host = new Host(data, null, 1280, 720, null);
     return this;
   }
