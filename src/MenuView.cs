@@ -116,6 +116,37 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
     this.AddChild(panel);
     return panel;
   }
+  /// <summary>
+  /// Centres the menu on the screen on a green panel of the given size.
+  /// </summary>
+  public void createPanel(float panelWidth, float panelHeight) {
+    this.x = this.game.screenWidth / 2f;
+    this.y = this.game.screenHeight / 2f;
+    O730 panel = this.createBackground(panelWidth, panelHeight);
+    panel.O745 = new Color(0f, 0.6f, 0f);
+  }
+  /// <summary>
+  /// A label whose text "M" is the given height; its text is set after.
+  /// </summary>
+  public O559 createLabel(float height, float y) {
+    O559 label = new O559("HelveticaStroke", "M");
+    label.scale = height / label.textRect.height;
+    label.y = y;
+    this.AddChild(label);
+    return label;
+  }
+  public SPButton createButton(string text, float height, float share, float x, float y, SPButton.ButtonSignalDelegate onRelease) {
+    SPButton button = O1714.O1715(text, height, share);
+    button.x = x;
+    button.y = y;
+    button.SignalRelease += onRelease;
+    this.AddChild(button);
+    return button;
+  }
+  public void closeHandler(SPButton button) {
+    O2751.O2772();
+    this.hide();
+  }
   public void createBase(float width, float height) {
     O1742 textureMaker = new O1742();
     Texture2D texture = textureMaker.O1751(0, 0, 0, 0);

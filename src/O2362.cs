@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 public class O2362 : MenuView {
 	// Main volume, 0 to 10.
@@ -17,35 +16,14 @@ public class O2362 : MenuView {
 
 	public override void createView(float width, float height) {
 		base.createView(width, height);
-		this.x = width / 2.0f;
-		this.y = height / 2.0f;
-
 		float panelHeight = height * 0.6f;
-		O730 bg = createBackground(width * 0.5f, panelHeight);
-		bg.O745 = new Color(0.0f, 0.6f, 0.0f);
+		createPanel(width * 0.5f, panelHeight);
 
 		float rowHeight = panelHeight / 5.0f;
-		volumeLabel = new O559("HelveticaStroke", "M");
-		volumeLabel.scale = rowHeight * 0.6f / volumeLabel.textRect.height;
-		volumeLabel.y = rowHeight * 1.5f;
-		AddChild(volumeLabel);
-
-		SPButton down = O1714.O1715("-", rowHeight * 0.8f, 0.1f);
-		down.x = -width * 0.1f;
-		down.userData = -1;
-		down.SignalRelease += new SPButton.ButtonSignalDelegate(changeHandler);
-		AddChild(down);
-
-		SPButton up = O1714.O1715("+", rowHeight * 0.8f, 0.1f);
-		up.x = width * 0.1f;
-		up.userData = 1;
-		up.SignalRelease += new SPButton.ButtonSignalDelegate(changeHandler);
-		AddChild(up);
-
-		SPButton closeButton = O1714.O1715("CLOSE", rowHeight * 0.8f, 0.3f);
-		closeButton.y = -rowHeight * 1.5f;
-		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(closeHandler);
-		AddChild(closeButton);
+		volumeLabel = createLabel(rowHeight * 0.6f, rowHeight * 1.5f);
+		createButton("-", rowHeight * 0.8f, 0.1f, -width * 0.1f, 0.0f, new SPButton.ButtonSignalDelegate(changeHandler)).userData = -1;
+		createButton("+", rowHeight * 0.8f, 0.1f, width * 0.1f, 0.0f, new SPButton.ButtonSignalDelegate(changeHandler)).userData = 1;
+		createButton("CLOSE", rowHeight * 0.8f, 0.3f, 0.0f, -rowHeight * 1.5f, new SPButton.ButtonSignalDelegate(closeHandler));
 		refresh();
 	}
 
@@ -61,10 +39,5 @@ public class O2362 : MenuView {
 		volumeData.save();
 		refresh();
 		O2751.O2772();
-	}
-
-	public void closeHandler(SPButton button) {
-		O2751.O2772();
-		hide();
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 public class O2406 : MenuView {
 	// A gift is ready four hours after the last one, and on the first start.
@@ -27,33 +26,14 @@ public class O2406 : MenuView {
 
 	public override void createView(float width, float height) {
 		base.createView(width, height);
-		this.x = width / 2.0f;
-		this.y = height / 2.0f;
-
 		float panelHeight = height * 0.7f;
-		O730 bg = createBackground(width * 0.5f, panelHeight);
-		bg.O745 = new Color(0.0f, 0.6f, 0.0f);
+		createPanel(width * 0.5f, panelHeight);
 
 		float rowHeight = panelHeight / 6.0f;
-		O559 tf = new O559("HelveticaStroke", "FREE GIFT");
-		tf.scale = rowHeight * 0.6f / tf.textRect.height;
-		tf.y = rowHeight * 2.0f;
-		AddChild(tf);
-
-		statusLabel = new O559("HelveticaStroke", "M");
-		statusLabel.scale = rowHeight * 0.4f / statusLabel.textRect.height;
-		statusLabel.y = rowHeight * 0.7f;
-		AddChild(statusLabel);
-
-		collectButton = O1714.O1715("COLLECT", rowHeight * 0.8f, 0.3f);
-		collectButton.y = -rowHeight * 0.7f;
-		collectButton.SignalRelease += new SPButton.ButtonSignalDelegate(collectHandler);
-		AddChild(collectButton);
-
-		SPButton closeButton = O1714.O1715("CLOSE", rowHeight * 0.8f, 0.3f);
-		closeButton.y = -rowHeight * 2.0f;
-		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(closeHandler);
-		AddChild(closeButton);
+		createLabel(rowHeight * 0.6f, rowHeight * 2.0f).text = "FREE GIFT";
+		statusLabel = createLabel(rowHeight * 0.4f, rowHeight * 0.7f);
+		collectButton = createButton("COLLECT", rowHeight * 0.8f, 0.3f, 0.0f, -rowHeight * 0.7f, new SPButton.ButtonSignalDelegate(collectHandler));
+		createButton("CLOSE", rowHeight * 0.8f, 0.3f, 0.0f, -rowHeight * 2.0f, new SPButton.ButtonSignalDelegate(closeHandler));
 		refresh();
 	}
 
@@ -77,11 +57,6 @@ public class O2406 : MenuView {
 		hide();
 		game.board.O1951(GIFT_CREDITS);
 		game.messageMenu.O2675("FREE GIFT", "YOU GOT " + GIFT_CREDITS + "\nFREE CREDITS!\n\nNEXT GIFT IN 4 HOURS");
-	}
-
-	public void closeHandler(SPButton button) {
-		O2751.O2772();
-		hide();
 	}
 
 	public override void process() {
