@@ -7,6 +7,7 @@ public class O1666 : O486 {
 	private SPButton creditButton;
 	private SPButton quickPickButton;
 	private O1892 creditMenu;
+	private bool spotsChanged;
 
 	public O1666(KenoGame game) {
 		O1667 = game;
@@ -43,13 +44,17 @@ public class O1666 : O486 {
 		creditButton.myLabel.text = text;
 	}
 
-	// The marks are kept as soon as they change.
+	// Changed marks are kept at the next frame, once however many changed.
 	public void O1686() {
-		O1667.board.O1956();
+		spotsChanged = true;
 	}
 
 	// The bar's buttons are hidden while the board takes no touches (a draw is running).
 	public void O1691() {
+		if (spotsChanged) {
+			spotsChanged = false;
+			O1667.board.O1956();
+		}
 		bool idle = O1667.board.O1932;
 		optionsButton.O628 = idle;
 		creditButton.O628 = idle;
