@@ -20,19 +20,19 @@ public class BoardTests
 
   [Fact]
   public void AnEleventhSpotIsRefusedAndTheMessageBlocksTheBoard() {
-    using (Game g = Game.Quiet()) {
-      int free = Enumerable.Range(0, 80).First(s => !g.card.isPicked(s));
-      g.TapSpot(free);
-      Assert.False(g.card.isPicked(free));
+    using (Game g = Game.Seeded()) {
+      g.Write("kenoCard0.txt", Game.CardWith(0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
+      g.Start();
+      g.TapSpot(10);
+      Assert.False(g.card.isPicked(10));
       Assert.True(g.Shows("MAX SPOTS SELECTED"));
-      int marked = Enumerable.Range(0, 80).First(s => g.card.isPicked(s));
-      g.TapSpot(marked);
-      Assert.True(g.card.isPicked(marked));
+      g.TapSpot(0);
+      Assert.True(g.card.isPicked(0));
       g.TapLabel("OK");
       Assert.False(g.Shows("MAX SPOTS SELECTED"));
       g.host.Frames(60);
-      g.TapSpot(marked);
-      Assert.False(g.card.isPicked(marked));
+      g.TapSpot(0);
+      Assert.False(g.card.isPicked(0));
     }
   }
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 public class MenuTests
@@ -17,14 +16,16 @@ public class MenuTests
 
   [Fact]
   public void OptionsOpenAndCloseTheDebugMenuAndBlockTheBoard() {
-    using (Game g = Game.Quiet()) {
+    using (Game g = Game.Seeded()) {
+      g.Write("kenoCard0.txt", Game.CardWith(0, 1));
+      g.Start();
       g.TapLabel("OPTIONS");
       foreach (string text in new[] { "FREE GIFT", "VOLUME", "GET MORE CREDITS", "DEBUG", "CLOSE" }) {
         Assert.True(g.Shows(text));
       }
-      int marked = g.card.countPicked();
-      g.TapSpot(Enumerable.Range(0, 80).First(s => g.card.isPicked(s)));
-      Assert.Equal(marked, g.card.countPicked());
+      // The board's bottom-right spot lies beside the menu's buttons.
+      g.TapSpot(79);
+      Assert.False(g.card.isPicked(79));
       g.TapLabel("DEBUG");
       g.host.Frames(40);
       Assert.Contains(g.Screen(), line => line.Contains("DEBUG MENU\\nCOHORT " + O2689.O2691));
