@@ -16,7 +16,6 @@ public class Host
   private double nextFrame;
 
   public Host(string dataDir, string deviceId, int width, int height, string serviceDir) {
-    Directory.CreateDirectory(dataDir);
     Application.persistentDataPath = Path.GetFullPath(dataDir);
     if (deviceId != null) {
       SystemInfo.deviceUniqueIdentifier = deviceId;
