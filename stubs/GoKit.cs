@@ -13,7 +13,6 @@ public class AbstractTween
   public float elapsed;
   public TweenConfig config;
   public float[] startValues;
-  public bool isComplete;
 }
 
 public class TweenConfig
@@ -85,7 +84,6 @@ public static class Go
       }
       if (t >= 1f) {
         tweens.Remove(tween);
-        tween.isComplete = true;
         if (config.onCompleteHandler != null) {
           config.onCompleteHandler(tween);
         }
