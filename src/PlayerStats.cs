@@ -28,7 +28,7 @@ public class PlayerStats : DataStore
     }
     public void resetPenny()
     {
-        setPenny(1000);
+        setPenny(100);
     }
     public void printPenny()
     {

@@ -10,7 +10,7 @@ public class DrawTests
     using (Game g = Game.Quiet()) {
       g.TapLabel("START");
       Assert.True(g.Shows("WAIT"));
-      Assert.True(g.Shows("CREDITS 990"));
+      Assert.True(g.Shows("CREDITS 90"));
       g.Until(() => g.Shows("START"));
       List<string> screen = g.Screen();
       List<int> drawn = Enumerable.Range(0, 80).Where(s => screen.Contains(SpriteAt(g, s, "KenoEggRedBG"))).ToList();
@@ -22,9 +22,9 @@ public class DrawTests
       table.GOogle_Hack();
       long win = table.getWinForRowHits(10, hits) * 10 * (eggsDrawn == 3 ? 10 : eggsDrawn == 2 ? 4 : 1);
       Assert.True(g.Shows("WIN " + win));
-      Assert.True(g.Shows("CREDITS " + (990 + win)));
+      Assert.True(g.Shows("CREDITS " + (90 + win)));
       string saved = g.Read("playerData.txt");
-      Assert.Contains("\"PENNIES\":" + (990 + win), saved);
+      Assert.Contains("\"PENNIES\":" + (90 + win), saved);
       Assert.Contains("\"TOTAL_PLAY_COUNT\":1", saved);
       Assert.Contains("\"TOTAL_PENNY_IN\":10", saved);
     }
@@ -68,7 +68,7 @@ public class DrawTests
       g.TapLabel("START");
       Assert.False(g.game.drawController.isDrawing);
       Assert.True(g.Shows("NOT ENOUGH CREDITS"));
-      Assert.Equal(1000, g.game.playerData.getPenny());
+      Assert.Equal(100, g.game.playerData.getPenny());
       Assert.Contains("\"TOTAL_PLAY_COUNT\":0", g.Read("playerData.txt"));
     }
   }

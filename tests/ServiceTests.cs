@@ -10,11 +10,11 @@ public class ServiceTests
   public void TheWelcomeGiftComesOncePerDevice() {
     using (Game g = new Game().Start()) {
       g.Until(() => g.Shows("WELCOME"));
-      Assert.True(g.Shows("CREDITS 16000"));
+      Assert.True(g.Shows("CREDITS 15100"));
       g.Start();
       g.host.Frames(60);
       Assert.False(g.Shows("WELCOME"));
-      Assert.True(g.Shows("CREDITS 16000"));
+      Assert.True(g.Shows("CREDITS 15100"));
     }
   }
 
@@ -43,7 +43,7 @@ public class ServiceTests
       g.host.Resume();
       g.host.Frames(60);
       Assert.False(g.Shows("WELCOME"));
-      Assert.True(g.Shows("CREDITS 1000"));
+      Assert.True(g.Shows("CREDITS 100"));
       Assert.DoesNotContain("\"A\"", g.Read("networkconfig.txt"));
     }
   }

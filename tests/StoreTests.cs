@@ -19,7 +19,7 @@ public class StoreTests
       Assert.False(g.Shows("X"));
       Assert.True(g.Shows("FAILED"));
       Assert.True(g.Shows("PURCHASE FAILED\\n" + IAP.lastError));
-      Assert.True(g.Shows("CREDITS 1000"));
+      Assert.True(g.Shows("CREDITS 100"));
     }
   }
 
@@ -29,7 +29,7 @@ public class StoreTests
       g.game.playerData.setTotalCycleCount(7);
       IAP.testNextPurchase(IAP.Answer.Paid);
       g.TapLabel(O1849.O1857[1] + "       $1.99\\n1000 CREDITS");
-      Assert.True(g.Shows("CREDITS 2000"));
+      Assert.True(g.Shows("CREDITS 1100"));
       Assert.True(g.Shows("WOOO HOOO!"));
       Assert.Contains("\"TOTAL_CYCLE_COUNT\":0", g.Read("playerData.txt"));
     }
@@ -42,7 +42,7 @@ public class StoreTests
       g.TapLabel(O1849.O1857[2] + "       $4.99\\n3000 CREDITS");
       Assert.False(g.Shows("X"));
       Assert.False(g.Shows("FAILED"));
-      Assert.True(g.Shows("CREDITS 1000"));
+      Assert.True(g.Shows("CREDITS 100"));
     }
   }
 
