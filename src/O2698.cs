@@ -82,8 +82,21 @@ public class O2698 {
 		return string.Join("\n", lines);
 	}
 
-	// Money paid in the store; nothing records it.
+	// Money paid in the store, in dollars, kept in a file of its own.
 	public static double getThatDonateTotal() {
-		return 0d;
+		return donateData().getDouble("DONATE_TOTAL");
+	}
+
+	public static void addDonate(double dollars) {
+		DataStore data = donateData();
+		data.setDouble("DONATE_TOTAL", data.getDouble("DONATE_TOTAL") + dollars);
+		data.save();
+	}
+
+	private static DataStore donateData() {
+		DataStore data = new DataStore();
+		data.setDouble("DONATE_TOTAL", 0d);
+		data.init("DONATE", "donate.txt", null);
+		return data;
 	}
 }

@@ -94,6 +94,11 @@ public class StoreView : MenuView
     //===========================================================
     public void purchaseConsumableProductSucceeded(string productIdentifier)
     {
+        foreach (IAPProduct p in gotProducts) {
+            if (p.productId.Equals(productIdentifier)) {
+                O2698.addDonate(double.Parse(Regex.Replace(p.price,"[^0-9.]",string.Empty),System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
         awardProduct(productIdentifier);
     }
     //===========================================================

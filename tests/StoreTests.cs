@@ -32,6 +32,14 @@ public class StoreTests
       Assert.True(g.Shows("CREDITS 1100"));
       Assert.True(g.Shows("WOOO HOOO!"));
       Assert.Contains("\"TOTAL_CYCLE_COUNT\":0", g.Read("playerData.txt"));
+      Assert.Equal(1.99, O2698.getThatDonateTotal());
+      g.TapLabel("OK");
+      g.host.Resume();
+      g.host.Frames(2);
+      int opened = UnityEngine.Application.openedUrls.Count;
+      g.TapLabel("No, Thanks!");
+      Assert.Equal(opened, UnityEngine.Application.openedUrls.Count);
+      Assert.False(g.Shows("No, Thanks!"));
     }
   }
 
