@@ -95,7 +95,7 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
         average /= 16f;
         this.velocity = average;
       }
-      if (touch.phase == TouchPhase.Ended) {
+      if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
         this.isDragging = false;
         this.isTouching = false;
       }

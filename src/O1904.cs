@@ -30,8 +30,11 @@ public class O1904 {
 		}
 		BinaryFormatter formatter = new BinaryFormatter();
 		formatter.Binder = new O1911();
-		o = formatter.Deserialize(stream);
-		stream.Close();
+		try {
+			o = formatter.Deserialize(stream);
+		} finally {
+			stream.Close();
+		}
 		return o;
 	}
 }

@@ -606,12 +606,12 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 	
 	public void HandleSingleTouchEnded(FTouch touch) {
+		UnityEngine.Vector2 position = base.O674(touch.position);
+		this.TrackTouch(position, false);
 		lastColumn = -1;
 		lastRow = -1;
 		lastTouchX = -1f;
 		lastTouchY = -1f;
-		UnityEngine.Vector2 position = base.O674(touch.position);
-		this.TrackTouch(position, false);
 	}
 	
 	public void HandleSingleTouchCanceled(FTouch touch) {

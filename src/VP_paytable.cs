@@ -27,7 +27,7 @@ public class VP_paytable
             long won = getWinForRowHits(row,row);
             if (won>0)
             {
-                return row;
+                return won;
             }
         }
         return 0;// nothing

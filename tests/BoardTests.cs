@@ -15,6 +15,13 @@ public class BoardTests
       g.TapSpot(marked);
       Assert.True(g.card.isPicked(marked));
       Assert.True(g.Shows("MARKED 10"));
+      Vector2 at = g.SpotAt(marked);
+      FTouch touch = new FTouch();
+      touch.position = new Vector2(at.x - Futile.screen.O381 * Futile.instance.origin.x, at.y - Futile.screen.O382 * Futile.instance.origin.y);
+      g.game.board.HandleSingleTouchBegan(touch);
+      g.game.board.HandleSingleTouchEnded(touch);
+      Assert.False(g.card.isPicked(marked));
+      Assert.Equal(9, g.card.countPicked());
     }
   }
 

@@ -14,7 +14,7 @@ public class StartTests
       int numbers = screen.Count(line => System.Text.RegularExpressions.Regex.IsMatch(line, "^label \\d+ \\d+ \\d+$") && float.Parse(line.Split(' ')[1]) > g.game.board.x);
       Assert.Equal(70, numbers);
       Assert.Equal(10, screen.Count(line => line.EndsWith(" rockwheel")));
-      foreach (string text in new[] { "MARKED 10", "CREDITS 100", "OPTIONS", "1¢", "QUICK PICK", "START", "REMOVE SPOTS OR TOUCH START" }) {
+      foreach (string text in new[] { "MARKED 10", "CREDITS 100", "OPTIONS", "1¢", "QUICK PICK", "START", "REMOVE SPOTS OR TOUCH START", "kenologo" }) {
         Assert.Contains(screen, line => line.EndsWith(" " + text));
       }
       Assert.True(File.Exists(Path.Combine(g.data, "playerData.txt")));
