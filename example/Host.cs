@@ -23,7 +23,7 @@ public class Host
     Screen.width = width;
     Screen.height = height;
     service = new GameService(serviceDir ?? Path.Combine(dataDir, "service"));
-    O1849.serviceBaseUrl = service.baseUrl;
+    GameSetup.serviceBaseUrl = service.baseUrl;
     main = new Main();
     main.Start();
   }
@@ -95,16 +95,16 @@ public class Host
         alpha *= up.alpha;
       }
       Vector2 p = node.LocalToGlobal(new Vector2(0f, 0f));
-      string at = Math.Round(p.x + Futile.screen.O381 / 2f) + " " + Math.Round(p.y + Futile.screen.O382 / 2f);
-      O730 sprite = node as O730;
-      O559 label = node as O559;
+      string at = Math.Round(p.x + Futile.screen.width / 2f) + " " + Math.Round(p.y + Futile.screen.height / 2f);
+      FSprite sprite = node as FSprite;
+      FLabel label = node as FLabel;
       if (alpha <= 0f) {
         continue;
       }
       if (sprite != null) {
         lines.Add("sprite " + at + " " + sprite.element);
       }
-      if (label != null && label.O580.a > 0f && !string.IsNullOrEmpty(label.text)) {
+      if (label != null && label.color.a > 0f && !string.IsNullOrEmpty(label.text)) {
         lines.Add("label " + at + " " + label.text.Replace("\n", "\\n"));
       }
     }

@@ -8,7 +8,7 @@ public class DataStore
 {
   public string localPath;
   public string remoteUrl;
-  private O2788 download;
+  private WebRequest download;
   public string storeName = "NOT_ASSIGNED";
   public Dictionary<string, object> values;
   public DataStore() {
@@ -40,22 +40,22 @@ public class DataStore
     if (UnityEngine.Application.isWebPlayer) {
       return;
     }
-    O2698.O2712(values, localPath);
+    GameUtil.saveJson(values, localPath);
   }
   public void load(string path) {
     if (UnityEngine.Application.isWebPlayer) {
       return;
     }
-    if (O2698.O2715(path) == false) {
+    if (GameUtil.fileExists(path) == false) {
       save();
       return;
     }
-    values = O2698.O2726(values, path);
+    values = GameUtil.mergeFile(values, path);
   }
   public void startDownload(string url) {
     this.remoteUrl = url;
-    this.download = new O2788();
-    this.download.O2792(url);
+    this.download = new WebRequest();
+    this.download.startGet(url);
   }
   public void refresh() {
     if (this.remoteUrl != null) {
@@ -67,7 +67,7 @@ public class DataStore
   /// </summary>
   public void init(string name, string fileName, string url) {
     this.storeName = name;
-    this.localPath = O2698.O2717(fileName);
+    this.localPath = GameUtil.dataPath(fileName);
     this.remoteUrl = url;
     this.setAllDefaultValues();
     load(localPath);
@@ -78,11 +78,11 @@ public class DataStore
   public void update() {
     // A finished download is merged into local values and saved only when it did not fail; either
     // way it is dropped so it is handled once.
-    if (this.download != null && this.download.O2794() == true) {
-      if (this.download.O2795() == false) {
-        string json = this.download.O2797();
-        var remoteValues = O2698.O2722(json);
-        this.values = O2698.O2719(this.values, remoteValues);
+    if (this.download != null && this.download.isDone() == true) {
+      if (this.download.hasFailed() == false) {
+        string json = this.download.getText();
+        var remoteValues = GameUtil.parseJson(json);
+        this.values = GameUtil.merge(this.values, remoteValues);
         save();
       }
       this.download = null;

@@ -12,14 +12,14 @@ public class DeviceIdentity
   }
   public static string getHashedDeviceId() {
     if (null == cachedHashedId) {
-      string hashedId = O2698.O2731(UnityEngine.SystemInfo.deviceUniqueIdentifier);
+      string hashedId = GameUtil.hexHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
       cachedHashedId = hashedId;
     }
     return cachedHashedId;
   }
   public static int getNumericDeviceId() {
     if (cachedNumericId == -1) {
-      int numericId = O2698.O2729(UnityEngine.SystemInfo.deviceUniqueIdentifier);
+      int numericId = GameUtil.stableHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
       cachedNumericId = numericId;
     }
     return cachedNumericId;

@@ -102,7 +102,7 @@ public class KenoCard
     var values = new Dictionary<string, object>();
     using (StreamReader reader = new StreamReader(filePath)) {
       string json = reader.ReadToEnd();
-      values = O1581.O1582(json) as Dictionary<string, object>;
+      values = Json.Deserialize(json) as Dictionary<string, object>;
       reader.Close();
     }
     for (int i = 0; i < 80; i++) {
@@ -119,7 +119,7 @@ public class KenoCard
     for (int i = 0; i < 80; i++) {
       values.Add("SPOT" + i, this.pickedSpots[i]);
     }
-    string json = O1581.O1584(values);
+    string json = Json.Serialize(values);
     using (StreamWriter writer = new StreamWriter(filePath)) {
       writer.WriteLine(json);
       writer.Close();

@@ -6,37 +6,37 @@ public class KenoGame
 {
   public float screenWidth;
   public float screenHeight;
-  public O486 rootContainer;
-  public O1925 board;
-  public O2774 drawController;
-  public O1634 setupHelper;
-  public O1666 bottomBar;
-  public O1615 rightPanel;
+  public FContainer rootContainer;
+  public KenoBoard board;
+  public DrawController drawController;
+  public SetupHelper setupHelper;
+  public BottomBar bottomBar;
+  public RightPanel rightPanel;
   public VPPayTable leftPanel;
-  public O2798 infoBar;
+  public InfoBar infoBar;
   public PlayerStats playerData;
-  public O1724 cardTabs;
+  public CardTabs cardTabs;
   public MenuStack menuStack;
   public int frameCount;
   public double startTime;
-  public O2668 messageMenu;
-  public O2200 networkConfig;
-  public O2935 onlineService;
-  public O2639 extraMenuA;
-  public O1883 extraMenuB;
-  public O2460 extraMenuC;
-  public O2362 volumeMenu;
-  public O2406 giftMenu;
-  public popupViewMinigameReward extraMenuD;
-  public StoreView updatingMenu;
-  public O1914 background;
+  public MessageMenu messageMenu;
+  public NetworkConfig networkConfig;
+  public OnlineService onlineService;
+  public OptionsMenu optionsMenu;
+  public DebugMenu debugMenu;
+  public ExtraMenu extraMenu;
+  public VolumeMenu volumeMenu;
+  public GiftMenu giftMenu;
+  public popupViewMinigameReward promoMenu;
+  public StoreView storeMenu;
+  public InstallMenu installMenu;
   public int pendingResumeCount;
   public float extraValue;
   public bool extraFlagA;
   public bool extraFlagB;
   public KenoGame() {
     this.frameCount = 0;
-    this.startTime = O2698.O2706();
+    this.startTime = GameUtil.nowSeconds();
   }
   /// <summary>
   /// Sizes the logo from a share of screen height, then enlarges it by half again, so it is taller
@@ -44,29 +44,29 @@ public class KenoGame
   /// </summary>
   public void createLogo(float heightRatio) {
     float logoHeight = screenHeight * heightRatio;
-    O730 logo = new O730("kenologo");
+    FSprite logo = new FSprite("kenologo");
     // Scale is taken from the sprite's own height, so the logo keeps its aspect ratio at any
     // screen size.
-    float logoScale = logoHeight / logo.O747;
+    float logoScale = logoHeight / logo.height;
     logoScale *= 1.5f;
     logo.scale = logoScale;
-    logo.O763(new UnityEngine.Vector2(0f, 0.5f));
-    logo.x = (((screenWidth / 2f)) - (logo.O746 / 2f));
+    logo.SetAnchor(new UnityEngine.Vector2(0f, 0.5f));
+    logo.x = (((screenWidth / 2f)) - (logo.width / 2f));
     logo.y = (screenHeight - (logoHeight / 2f));
     this.rootContainer.AddChild(logo);
   }
   public void createShaderTest() {
-    O414 shader = O414.O429("ShaderTest", UnityEngine.Shader.Find("Futile/ShaderTest"));
-    O730 sprite = new O730("green");
-    sprite.O518 = shader;
+    FShader shader = FShader.CreateShader("ShaderTest", UnityEngine.Shader.Find("Futile/ShaderTest"));
+    FSprite sprite = new FSprite("green");
+    sprite.shader = shader;
     sprite.alpha = 1f;
-    sprite.O746 = 500f;
-    sprite.O747 = 500f;
+    sprite.width = 500f;
+    sprite.height = 500f;
     sprite.x = 0f;
     sprite.y = 0f;
-    sprite.O629 = 100f;
+    sprite.rotation = 100f;
     // Flag set on the root before the test sprite is added; only this debug path sets it.
-    this.rootContainer.O490 = true;
+    this.rootContainer.shouldSortByZ = true;
     this.rootContainer.AddChild(sprite);
   }
   /// <summary>
@@ -76,8 +76,8 @@ public class KenoGame
   public void createView(float width, float height) {
     screenWidth = width;
     screenHeight = height;
-    this.background = new O1914(this);
-    this.background.createView(screenWidth, screenHeight);
+    this.installMenu = new InstallMenu(this);
+    this.installMenu.createView(screenWidth, screenHeight);
     float logoRatio = 0.1f;
     float bottomRatio = 0.08f;
     float infoRatio = 0.06f;
@@ -90,63 +90,63 @@ public class KenoGame
     this.createLogo(logoRatio);
     this.playerData = new PlayerStats();
     this.playerData.init("PLAYER_DATA", "playerData.txt", null);
-    this.board = new O1925(this);
+    this.board = new KenoBoard(this);
     this.board.init(boardHeight, this);
     // Board is pushed right so its ten columns end where the right panel starts.
-    float boardX = ((this.screenWidth - (10f * this.board.O1938)) - panelWidth);
+    float boardX = ((this.screenWidth - (10f * this.board.cellSize)) - panelWidth);
     this.board.x = boardX;
     this.board.y = (this.screenHeight * (bottomRatio + infoRatio));
     this.rootContainer.AddChild(this.board);
-    this.rightPanel = new O1615(this);
-    this.rightPanel.O1631(panelWidth, boardHeight);
+    this.rightPanel = new RightPanel(this);
+    this.rightPanel.createView(panelWidth, boardHeight);
     this.rightPanel.x = (screenWidth - panelWidth);
     this.rightPanel.y = this.board.y;
     this.rootContainer.AddChild(this.rightPanel);
     // Left panel takes whatever width the board and right panel leave, so it shrinks on narrow
     // screens.
-    float leftWidth = (this.screenWidth - (this.board.O1926.O746 + panelWidth));
+    float leftWidth = (this.screenWidth - (this.board.boardBackground.width + panelWidth));
     this.leftPanel = new VPPayTable();
     this.leftPanel.makeTable(leftWidth, boardHeight);
     this.leftPanel.x = 0f;
     this.leftPanel.y = this.board.y;
     this.rootContainer.AddChild(this.leftPanel);
-    this.infoBar = new O2798();
-    this.infoBar.O2799 = this;
-    this.infoBar.O2830(this.screenWidth, (infoRatio * this.screenHeight));
+    this.infoBar = new InfoBar();
+    this.infoBar.game = this;
+    this.infoBar.createView(this.screenWidth, (infoRatio * this.screenHeight));
     this.infoBar.y += (this.screenHeight * bottomRatio);
     this.rootContainer.AddChild(this.infoBar);
-    this.bottomBar = new O1666(this);
+    this.bottomBar = new BottomBar(this);
     float bottomHeight = (this.screenHeight * bottomRatio);
-    this.bottomBar.O1711(this.screenWidth, bottomHeight);
+    this.bottomBar.createView(this.screenWidth, bottomHeight);
     this.bottomBar.x = (this.screenWidth / 2f);
     this.bottomBar.y = bottomHeight/2f;
-    this.bottomBar.O1667 = this;
+    this.bottomBar.game = this;
     this.rootContainer.AddChild(this.bottomBar);
     // Card tabs exist only when the board holds more than one card; code reading cardTabs must
     // allow null.
-    if (this.board.O1935 > 1) {
-      this.cardTabs = new O1724();
-      this.cardTabs.O1725 = this;
+    if (this.board.activeCardCount > 1) {
+      this.cardTabs = new CardTabs();
+      this.cardTabs.game = this;
       // Tabs use half the logo band, placed just under the top edge.
       float tabHeight = (((this.screenHeight * logoRatio)) / 2f);
       this.cardTabs.x = this.board.x;
       this.cardTabs.y = (this.screenHeight - (tabHeight * 2f));
-      this.cardTabs.O1739(10f * this.board.O1938, tabHeight);
+      this.cardTabs.createView(10f * this.board.cellSize, tabHeight);
       this.rootContainer.AddChild(this.cardTabs);
     }
-    this.board.O696();
-    this.board.O1965(0);
+    this.board.MoveToFront();
+    this.board.selectCard(0);
     // Menu stack is added after all game elements so menus and their shade draw above them.
     this.menuStack = new MenuStack();
     this.menuStack.init(this.screenWidth, this.screenHeight);
     this.rootContainer.AddChild(this.menuStack);
-    this.messageMenu = new O2668(this);
+    this.messageMenu = new MessageMenu(this);
     this.messageMenu.createView(screenWidth, screenHeight);
-    this.board.O1969(10);
-    this.drawController = new O2774();
-    this.drawController.O2777 = this;
-    this.setupHelper = new O1634();
-    this.setupHelper.O1657();
+    this.board.setBetCount(10);
+    this.drawController = new DrawController();
+    this.drawController.game = this;
+    this.setupHelper = new SetupHelper();
+    this.setupHelper.setup();
     // A balance under 100 chips is reset to 1000, so a player can never be left unable to bet
     // after a restart.
     long chips = this.playerData.getPenny();
@@ -156,41 +156,41 @@ public class KenoGame
     }
     // Saved even when unchanged so the data file exists on first run.
     this.playerData.save();
-    this.infoBar.O2820();
-    this.networkConfig = new O2200();
+    this.infoBar.showCredits();
+    this.networkConfig = new NetworkConfig();
     int deviceNumber = DeviceIdentity.getNumericDeviceId();
-    string configBase = O1849.O1877();
+    string configBase = GameSetup.getServiceUrl();
     // Config file name carries the numeric device id, so each device fetches its own settings
     // file.
     string configUrl = ((configBase + "/config_") + deviceNumber + ".txt");
     this.networkConfig.init("NETWORK_CONFIG", "networkconfig.txt", configUrl);
-    this.onlineService = new O2935(this, screenWidth, screenHeight);
-    this.extraMenuA = new O2639(this);
-    this.extraMenuA.createView(screenWidth, screenHeight);
-    this.extraMenuB = new O1883(this);
-    this.extraMenuB.createView(screenWidth, screenHeight);
-    this.extraMenuC = new O2460(this);
-    this.extraMenuC.createView(screenWidth, screenHeight);
-    this.volumeMenu = new O2362(this);
+    this.onlineService = new OnlineService(this, screenWidth, screenHeight);
+    this.optionsMenu = new OptionsMenu(this);
+    this.optionsMenu.createView(screenWidth, screenHeight);
+    this.debugMenu = new DebugMenu(this);
+    this.debugMenu.createView(screenWidth, screenHeight);
+    this.extraMenu = new ExtraMenu(this);
+    this.extraMenu.createView(screenWidth, screenHeight);
+    this.volumeMenu = new VolumeMenu(this);
     this.volumeMenu.createView(screenWidth, screenHeight);
-    this.giftMenu = new O2406(this);
+    this.giftMenu = new GiftMenu(this);
     this.giftMenu.createView(screenWidth, screenHeight);
-    if (this.giftMenu.O2425()) {
-      this.messageMenu.O2675("FREE GIFT!", "YOUR FREE GIFT\nIS READY!\n\nLOOK IN OPTIONS!");
+    if (this.giftMenu.isGiftReady()) {
+      this.messageMenu.showMessage("FREE GIFT!", "YOUR FREE GIFT\nIS READY!\n\nLOOK IN OPTIONS!");
     }
-    this.extraMenuD = new popupViewMinigameReward(this);
-    this.extraMenuD.createView(screenWidth, screenHeight);
-    this.updatingMenu = new StoreView(this);
-    this.updatingMenu.createView(screenWidth, screenHeight);
-    this.background.O1924();
-    O2689.O2693();
-    O2751.O2760("snd_casino3");
+    this.promoMenu = new popupViewMinigameReward(this);
+    this.promoMenu.createView(screenWidth, screenHeight);
+    this.storeMenu = new StoreView(this);
+    this.storeMenu.createView(screenWidth, screenHeight);
+    this.installMenu.verifyInstall();
+    Analytics.logStart();
+    MySound.playMusic("snd_casino3");
     UnityEngine.Application.runInBackground = true;
     // Zero here means main volume is off; the player is warned at startup rather than left
     // wondering about silence.
-    if (0 == this.volumeMenu.O2367) {
-      this.messageMenu.O2675("MAIN VOLUME IS OFF", "WARNING\nALL AUDIO DISABLED.\nGO IN OPTIONS AND\nENABLE MAIN VOLUME");
-      O2751.O2773();
+    if (0 == this.volumeMenu.mainVolume) {
+      this.messageMenu.showMessage("MAIN VOLUME IS OFF", "WARNING\nALL AUDIO DISABLED.\nGO IN OPTIONS AND\nENABLE MAIN VOLUME");
+      MySound.playBuzz();
     }
     EtceteraAndroid.setSystemUiVisibilityToLowProfile(true);
   }
@@ -199,7 +199,7 @@ public class KenoGame
   /// </summary>
   public void updateFrameRate() {
     this.frameCount++;
-    double now = O2698.O2706();
+    double now = GameUtil.nowSeconds();
     double elapsed = (now - this.startTime);
     double frameRate = (this.frameCount / elapsed);
   }
@@ -212,7 +212,7 @@ public class KenoGame
     string title = "CLICK for FREE CHIPS";
     string subtitle = "Hurry! they EXPIRE!";
     string message = "Your FREE GIFT of CHIPS are READY!";
-    int giftSeconds = this.giftMenu.O2426();
+    int giftSeconds = this.giftMenu.getSecondsToWait();
     // A positive value is seconds until the gift is ready; otherwise the gift is already waiting
     // and a reminder fires after 10 seconds.
     if (0 < giftSeconds) {
@@ -238,7 +238,7 @@ public class KenoGame
     EtceteraAndroid.showToast("Be sure to get your FREE CHIPS every 4 hours!", false);
   }
   public void onWelcomeBack() {
-    O2689.O2696("WELCOME_BACK");
+    Analytics.logEvent("WELCOME_BACK");
     EtceteraAndroid.setSystemUiVisibilityToLowProfile(true);
     EtceteraAndroid.askForReviewSetButtonTitles("Later", null, "Rate the App!");
     EtceteraAndroid.askForReview(10, 36, 24, "Please Rate the App!", "If you enjoy playing, please rate the app 5 stars!", false);
@@ -248,23 +248,23 @@ public class KenoGame
   /// panels and bars are assumed present.
   /// </summary>
   public void update() {
-    if (this.background != null) {
-      this.background.process();
+    if (this.installMenu != null) {
+      this.installMenu.process();
     }
     if (this.networkConfig != null) {
       this.networkConfig.update();
     }
     if (this.onlineService != null) {
-      this.onlineService.O2949();
+      this.onlineService.update();
     }
-    if (this.updatingMenu != null) {
-      this.updatingMenu.testLoad();
+    if (this.storeMenu != null) {
+      this.storeMenu.testLoad();
     }
-    this.board.O1976();
-    this.drawController.O2787();
-    this.rightPanel.O1629();
-    this.infoBar.O2823();
-    this.bottomBar.O1691();
+    this.board.update();
+    this.drawController.update();
+    this.rightPanel.update();
+    this.infoBar.update();
+    this.bottomBar.update();
     if (this.menuStack != null) {
       this.menuStack.update();
     }
@@ -277,7 +277,7 @@ public class KenoGame
         this.networkConfig.refresh();
       }
       if (this.onlineService != null) {
-        this.onlineService.O2945();
+        this.onlineService.onResume();
       }
     }
   }

@@ -3,13 +3,13 @@ using UnityEngine;
 /// One board cell: child 0 is the cell sprite, child 1 the number label, and an optional child 2
 /// the marker. Other methods rely on these positions.
 /// </summary>
-public class KenoSpot : O486
+public class KenoSpot : FContainer
 {
   public float rowGap;
   public float cellSize;
   private bool isPicked;
   public bool hasMarker;
-  private O730 markerSprite;
+  private FSprite markerSprite;
   public KenoSpot() {
     this.isPicked = false;
   }
@@ -23,33 +23,33 @@ public class KenoSpot : O486
     number -= 10;
     int index = number;
     number++;
-    O730 cellSprite = new O730("whiteblue");
-    cellSprite.O763(new UnityEngine.Vector2(0.5f, 0.5f));
-    cellSprite.O746 = this.cellSize;
-    cellSprite.O747 = cellSize;
+    FSprite cellSprite = new FSprite("whiteblue");
+    cellSprite.SetAnchor(new UnityEngine.Vector2(0.5f, 0.5f));
+    cellSprite.width = this.cellSize;
+    cellSprite.height = cellSize;
     cellSprite.x = 0f;
     cellSprite.y = 0f;
-    this.x = (((column * cellSprite.O746)) + (cellSprite.O746 / 2f));
-    this.y = (((row * cellSprite.O747)) + (cellSprite.O747 / 2f));
+    this.x = (((column * cellSprite.width)) + (cellSprite.width / 2f));
+    this.y = (((row * cellSprite.height)) + (cellSprite.height / 2f));
     // Rows above 3 are lifted by rowGap, splitting the grid into two blocks of 40.
     if (row > 3) {
       this.y += rowGap;
     }
     this.AddChild(cellSprite);
-    O559 numberLabel = new O559("HelveticaStroke", ("" + number));
+    FLabel numberLabel = new FLabel("HelveticaStroke", ("" + number));
     numberLabel.set(new UnityEngine.Vector2(0.46f, 0.6f));
     numberLabel.x = cellSprite.x;
     numberLabel.y = cellSprite.y;
     // Label is scaled to 65% of the cell height.
-    float labelScale = (cellSprite.O747 / numberLabel.textRect.height);
-    numberLabel.O630 = (labelScale * 0.65f);
-    numberLabel.O631 = (labelScale * 0.65f);
-    numberLabel.O580 = new Color(0f, 1f, 0f);
+    float labelScale = (cellSprite.height / numberLabel.textRect.height);
+    numberLabel.scaleX = (labelScale * 0.65f);
+    numberLabel.scaleY = (labelScale * 0.65f);
+    numberLabel.color = new Color(0f, 1f, 0f);
     this.AddChild(numberLabel);
-    this.markerSprite = new O730("rockwheel");
-    this.markerSprite.O763(new UnityEngine.Vector2(0.5f, 0.5f));
-    this.markerSprite.O746 = this.cellSize;
-    this.markerSprite.O747 = cellSize;
+    this.markerSprite = new FSprite("rockwheel");
+    this.markerSprite.SetAnchor(new UnityEngine.Vector2(0.5f, 0.5f));
+    this.markerSprite.width = this.cellSize;
+    this.markerSprite.height = cellSize;
     this.markerSprite.x = cellSprite.x;
     this.markerSprite.y = cellSprite.y;
     return index;
@@ -67,45 +67,45 @@ public class KenoSpot : O486
   /// twice.
   /// </summary>
   public void showMarker(string elementName) {
-    int childCount = this.O501();
+    int childCount = this.GetChildCount();
     if (2 ==  childCount) {
-      this.markerSprite.O531(elementName);
-      this.markerSprite.O746 = this.cellSize * 0.8f;
-      this.markerSprite.O747 = this.cellSize * 0.8f;
+      this.markerSprite.SetElementByName(elementName);
+      this.markerSprite.width = this.cellSize * 0.8f;
+      this.markerSprite.height = this.cellSize * 0.8f;
       this.AddChild(this.markerSprite);
-      O559 numberLabel = (O559)this.O502(1);
+      FLabel numberLabel = (FLabel)this.GetChildAt(1);
       // Label is made fully transparent while the marker covers the cell.
-      numberLabel.O580 = new Color(0f, 0f, 0f, 0f);
+      numberLabel.color = new Color(0f, 0f, 0f, 0f);
     }
   }
   /// <summary>
   /// Removes the marker only if it was added as the third child.
   /// </summary>
   public void hideMarker() {
-    int childCount = this.O501();
+    int childCount = this.GetChildCount();
     if (3 ==  childCount) {
-      this.O498(this.markerSprite);
+      this.RemoveChild(this.markerSprite);
     }
     this.hasMarker = false;
   }
   public void select() {
-    O730 cellSprite = (O730)this.O502(0);
-    O559 numberLabel = (O559)this.O502(1);
+    FSprite cellSprite = (FSprite)this.GetChildAt(0);
+    FLabel numberLabel = (FLabel)this.GetChildAt(1);
     this.isPicked = true;
-    cellSprite.O531("KenoEggYellowBG");
-    cellSprite.O746 = this.cellSize;
-    cellSprite.O747 = this.cellSize;
+    cellSprite.SetElementByName("KenoEggYellowBG");
+    cellSprite.width = this.cellSize;
+    cellSprite.height = this.cellSize;
     this.showMarker("rockwheel");
-    numberLabel.O580 = new Color(0f, 0f, 0f, 0f);
+    numberLabel.color = new Color(0f, 0f, 0f, 0f);
   }
   public void deselect() {
-    O730 cellSprite = (O730)this.O502(0);
-    O559 numberLabel = (O559)this.O502(1);
+    FSprite cellSprite = (FSprite)this.GetChildAt(0);
+    FLabel numberLabel = (FLabel)this.GetChildAt(1);
     this.isPicked = false;
-    cellSprite.O531("KenoEggYellowBG");
-    cellSprite.O746 = this.cellSize;
-    cellSprite.O747 = this.cellSize;
-    numberLabel.O580 = new Color(0.68f, 0.64f, 0.4f);
+    cellSprite.SetElementByName("KenoEggYellowBG");
+    cellSprite.width = this.cellSize;
+    cellSprite.height = this.cellSize;
+    numberLabel.color = new Color(0.68f, 0.64f, 0.4f);
     this.hideMarker();
   }
   public void toggle() {
@@ -118,32 +118,32 @@ public class KenoSpot : O486
   }
   public void toggleWithSound() {
     toggle();
-    O2751.O2765("snd_ball");
+    MySound.playEffect("snd_ball");
     bounce();
   }
   /// <summary>
   /// Marks the spot drawn; returns true only if the player had picked it.
   /// </summary>
   public bool hit() {
-    O730 cellSprite = (O730)this.O502(0);
-    O559 numberLabel = (O559)this.O502(1);
+    FSprite cellSprite = (FSprite)this.GetChildAt(0);
+    FLabel numberLabel = (FLabel)this.GetChildAt(1);
     bool wasPicked = false;
     if (this.hasMarker == true) {
       bounce();
-      O2751.O2765("snd_egghit");
+      MySound.playEffect("snd_egghit");
     }
     if (this.isPicked == true) {
-      O2751.O2765("snd_got");
-      cellSprite.O531("KenoEggRedBG");
-      cellSprite.O746 = this.cellSize;
-      cellSprite.O747 = this.cellSize;
+      MySound.playEffect("snd_got");
+      cellSprite.SetElementByName("KenoEggRedBG");
+      cellSprite.width = this.cellSize;
+      cellSprite.height = this.cellSize;
       bounce();
       wasPicked = true;
     }
      else {
-      cellSprite.O531("KenoEggRedBG");
-      cellSprite.O746 = this.cellSize;
-      cellSprite.O747 = this.cellSize;
+      cellSprite.SetElementByName("KenoEggRedBG");
+      cellSprite.width = this.cellSize;
+      cellSprite.height = this.cellSize;
     }
     return wasPicked;
   }
@@ -151,7 +151,7 @@ public class KenoSpot : O486
   /// Jumps to 1.5x then tweens back to 1 over 0.2 s.
   /// </summary>
   public void bounce() {
-    this.O696();
+    this.MoveToFront();
     this.scale = 1.5f;
     Go.to(this, 0.2f, new TweenConfig().floatProp("scale", 1f, false).setEaseType(EaseType.BounceIn));
   }

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 /// Stacks menus above the game; a dark shade fades in under them, and only the top menu is
 /// processed each frame.
 /// </summary>
-public class MenuStack : O486
+public class MenuStack : FContainer
 {
-  private O730 shade;
+  private FSprite shade;
   private float targetAlpha;
   private float currentAlpha;
   private List<MenuView> menus = new List<MenuView>();
@@ -21,20 +21,20 @@ public class MenuStack : O486
   }
   public void init(float width, float height) {
     if (null == this.shade) {
-      O1742 textureMaker = new O1742();
+      TextureMaker textureMaker = new TextureMaker();
       // Black at alpha 180 of 255 dims the game behind menus.
-      Texture2D shadeTexture = textureMaker.O1751(0, 0, 0, 180);
-      Futile.atlasManager.O60("SHADE_BLOCKER_TEXTURE_SMALL", shadeTexture);
-      this.shade = new O730("SHADE_BLOCKER_TEXTURE_SMALL");
-      this.shade.O763(new UnityEngine.Vector2(0f, 0f));
-      this.shade.O746 = width;
-      this.shade.O747 = height;
+      Texture2D shadeTexture = textureMaker.solidColor(0, 0, 0, 180);
+      Futile.atlasManager.LoadAtlasFromTexture("SHADE_BLOCKER_TEXTURE_SMALL", shadeTexture);
+      this.shade = new FSprite("SHADE_BLOCKER_TEXTURE_SMALL");
+      this.shade.SetAnchor(new UnityEngine.Vector2(0f, 0f));
+      this.shade.width = width;
+      this.shade.height = height;
     }
   }
   public void push(MenuView menu) {
     this.targetAlpha = 1f;
     // With no children yet, the shade is added first so it lies under the first menu.
-    if (0 == O487.Count) {
+    if (0 == _childNodes.Count) {
       this.AddChild(this.shade);
     }
     this.menus.Add(menu);
@@ -42,11 +42,11 @@ public class MenuStack : O486
     menu.onShown();
   }
   public void pop() {
-    MenuView menu = (MenuView)O1410.Pop(this.menus);
+    MenuView menu = (MenuView)ListHelper.Pop(this.menus);
     menu.onHidden();
-    this.O498(menu);
+    this.RemoveChild(menu);
     // Only the shade remains, so it starts fading out from full.
-    if (1 == O487.Count) {
+    if (1 == _childNodes.Count) {
       this.targetAlpha = 0f;
       this.currentAlpha = 1f;
     }
@@ -61,8 +61,8 @@ public class MenuStack : O486
     // removed.
     if (distance < 0.01f) {
       this.currentAlpha = this.targetAlpha;
-      if ((this.targetAlpha) == 0f && 1 == O487.Count) {
-        this.O498(this.shade);
+      if ((this.targetAlpha) == 0f && 1 == _childNodes.Count) {
+        this.RemoveChild(this.shade);
       }
       difference = 0f;
     }

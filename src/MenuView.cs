@@ -4,14 +4,14 @@ using System;
 /// Full-screen menu base; when isScrollable it scrolls vertically with drag, inertia and edge
 /// spring-back.
 /// </summary>
-public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterface
+public class MenuView : FContainer, FSingleTouchableInterface, FMultiTouchableInterface
 {
   public KenoGame game;
   public bool isScrollable = false;
   public float extraValueA;
   public float velocity;
   public float extraValueB;
-  public O730 baseSprite;
+  public FSprite baseSprite;
   private Vector2 touchStart;
   private Vector2 dragStartPosition;
   private Vector2 targetPosition;
@@ -23,8 +23,8 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
   public MenuView(KenoGame owner) {
     this.isScrollable = false;
     this.game = owner;
-    this.O666();
-    this.O664();
+    this.EnableMultiTouch();
+    this.EnableSingleTouch();
     for (int i = 0; i < 16; i++) {
       this.recentDeltas[i] = 0f;
     }
@@ -66,7 +66,7 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
     foreach (FTouch touch in touches) {
       if (touch.phase == TouchPhase.Began) {
         this.touchStart = touch.position;
-        this.dragStartPosition = this.O729();
+        this.dragStartPosition = this.GetPosition();
         for (int i = 0; i < 16; i++) {
           this.recentDeltas[i] = 0f;
         }
@@ -102,15 +102,15 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
     }
     return true;
   }
-  public virtual O1073 createBackground(float width, float height) {
+  public virtual FSliceSprite createBackground(float width, float height) {
     string elementName = "MS9";
-    if (Futile.atlasManager.O58(elementName) == false) {
-      O1742 textureMaker = new O1742();
-      Texture2D texture = textureMaker.O1745((int)(64.0f * (Futile.resourceScale)), (int)(64.0f * (Futile.resourceScale)));
-      Futile.atlasManager.O60(elementName, texture);
+    if (Futile.atlasManager.DoesContainElementWithName(elementName) == false) {
+      TextureMaker textureMaker = new TextureMaker();
+      Texture2D texture = textureMaker.roundedPanel((int)(64.0f * (Futile.resourceScale)), (int)(64.0f * (Futile.resourceScale)));
+      Futile.atlasManager.LoadAtlasFromTexture(elementName, texture);
     }
-    O1073 panel = new O1073(elementName, width, height, 16.0f, 16.0f, 16.0f, 16.0f);
-    panel.O763(new UnityEngine.Vector2(0.5f, 0.5f));
+    FSliceSprite panel = new FSliceSprite(elementName, width, height, 16.0f, 16.0f, 16.0f, 16.0f);
+    panel.SetAnchor(new UnityEngine.Vector2(0.5f, 0.5f));
     panel.x = 0f;
     panel.y = 0f;
     this.AddChild(panel);
@@ -122,21 +122,21 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
   public void createPanel(float panelWidth, float panelHeight) {
     this.x = this.game.screenWidth / 2f;
     this.y = this.game.screenHeight / 2f;
-    O730 panel = this.createBackground(panelWidth, panelHeight);
-    panel.O745 = new Color(0f, 0.6f, 0f);
+    FSprite panel = this.createBackground(panelWidth, panelHeight);
+    panel.color = new Color(0f, 0.6f, 0f);
   }
   /// <summary>
   /// A label whose text "M" is the given height; its text is set after.
   /// </summary>
-  public O559 createLabel(float height, float y) {
-    O559 label = new O559("HelveticaStroke", "M");
+  public FLabel createLabel(float height, float y) {
+    FLabel label = new FLabel("HelveticaStroke", "M");
     label.scale = height / label.textRect.height;
     label.y = y;
     this.AddChild(label);
     return label;
   }
   public SPButton createButton(string text, float height, float share, float x, float y, SPButton.ButtonSignalDelegate onRelease) {
-    SPButton button = O1714.O1715(text, height, share);
+    SPButton button = ButtonMaker.makeButton(text, height, share);
     button.x = x;
     button.y = y;
     button.SignalRelease += onRelease;
@@ -144,19 +144,19 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
     return button;
   }
   public void closeHandler(SPButton button) {
-    O2751.O2772();
+    MySound.playClick();
     this.hide();
   }
   public void createBase(float width, float height) {
-    O1742 textureMaker = new O1742();
-    Texture2D texture = textureMaker.O1751(0, 0, 0, 0);
-    Futile.atlasManager.O60("MenuSystemBG_SMALL", texture);
-    this.baseSprite = new O730("MenuSystemBG_SMALL");
-    this.baseSprite.O763(new UnityEngine.Vector2(0f, 0f));
-    this.baseSprite.O746 = width;
-    this.baseSprite.O747 = height;
+    TextureMaker textureMaker = new TextureMaker();
+    Texture2D texture = textureMaker.solidColor(0, 0, 0, 0);
+    Futile.atlasManager.LoadAtlasFromTexture("MenuSystemBG_SMALL", texture);
+    this.baseSprite = new FSprite("MenuSystemBG_SMALL");
+    this.baseSprite.SetAnchor(new UnityEngine.Vector2(0f, 0f));
+    this.baseSprite.width = width;
+    this.baseSprite.height = height;
     this.AddChild(this.baseSprite);
-    this.targetPosition = this.O729();
+    this.targetPosition = this.GetPosition();
   }
   /// <summary>
   /// Applies inertia while no finger is down, then springs back when scrolled past either edge.
@@ -177,7 +177,7 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
       this.velocity *= damping;
     }
     // Lowest allowed y lets the bottom of a menu taller than the screen scroll into view.
-    float minY = ((System.Math.Abs(this.baseSprite.O747)) - (Futile.screen.O382)) * -1f;
+    float minY = ((System.Math.Abs(this.baseSprite.height)) - (Futile.screen.height)) * -1f;
     if (this.y < minY) {
       this.targetPosition.y = minY;
       this.velocity *= damping;
@@ -185,7 +185,7 @@ public class MenuView : O486, FSingleTouchableInterface, FMultiTouchableInterfac
     float distance = this.targetPosition.y - this.y;
     // The farther past an edge, the smaller the divisor and the faster the pull back; at half a
     // screen past, the divisor is 6 instead of 8.
-    float factor = System.Math.Abs(distance) / (Futile.screen.O382);
+    float factor = System.Math.Abs(distance) / (Futile.screen.height);
     factor /= 2f;
     factor = 1f - factor;
     float divisor = 8f * factor;

@@ -34,30 +34,30 @@ public class StoreView : MenuView
     //===========================================================
     public void integrateIAP()
     {
-        string uniqueID = O1849.O1855;
+        string uniqueID = GameSetup.IAP_UNIQUE_ID;
         IAP.init(uniqueID);
     }
     //===========================================================
     public void getProducts()
     {
         goodLoad = false;
-        string[] IDs = O1849.O1857;
-        string[] names = O1849.O1858;
+        string[] IDs = GameSetup.PRODUCTS_ID;
+        string[] names = GameSetup.PRODUCTS_NAMES;
         gotProducts = new List<IAPProduct>();
 
-        O2689.O2696("STORE&step=REQUEST_PRODUCTS");
+        Analytics.logEvent("STORE&step=REQUEST_PRODUCTS");
         IAP.requestProductData(
             IDs, 
             names,
             delegate(List<IAPProduct> products) {
                 if (products==null) {
-                    O2689.O2696("STORE&mz=Error_Receiving_Product_List");
+                    Analytics.logEvent("STORE&mz=Error_Receiving_Product_List");
                     goodLoad = true;
                     checkErrors();
                     return;
                 }
                 int cnt = products.Count;
-                O2689.O2696("STORE&step=productCount_"+cnt);
+                Analytics.logEvent("STORE&step=productCount_"+cnt);
                 for (int a=0;a<cnt;a++) {
                     IAPProduct p = products[a];
 
@@ -86,17 +86,17 @@ public class StoreView : MenuView
     {
         long credits = getProductAmount(productID);
         game.playerData.setTotalCycleCount(0);
-        game.board.O1951(credits);
-        O2689.O2696("STORE&step=AWARD&productid="+productID+"&penny="+credits);
+        game.board.addCredits(credits);
+        Analytics.logEvent("STORE&step=AWARD&productid="+productID+"&penny="+credits);
         resume();
-        game.messageMenu.O2675("WOOO HOOO!","WE LOVE YOU\nAWARD "+credits+" CREDITS");
+        game.messageMenu.showMessage("WOOO HOOO!","WE LOVE YOU\nAWARD "+credits+" CREDITS");
     }
     //===========================================================
     public void purchaseConsumableProductSucceeded(string productIdentifier)
     {
         foreach (IAPProduct p in gotProducts) {
             if (p.productId.Equals(productIdentifier)) {
-                O2698.addDonate(double.Parse(Regex.Replace(p.price,"[^0-9.]",string.Empty),System.Globalization.CultureInfo.InvariantCulture));
+                GameUtil.addDonate(double.Parse(Regex.Replace(p.price,"[^0-9.]",string.Empty),System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         awardProduct(productIdentifier);
@@ -126,23 +126,23 @@ public class StoreView : MenuView
 
         if (show_user_message==true) {
             string message = "PURCHASE FAILED\n"+error;
-            game.messageMenu.O2675("FAILED",message);
+            game.messageMenu.showMessage("FAILED",message);
         }
     }
     //===========================================================
     public void purchaseConsumableProduct(string iap)
     {
         string theProductID = iap;
-        O2689.O2696("STORE&step=TRY&item="+theProductID);
+        Analytics.logEvent("STORE&step=TRY&item="+theProductID);
         IAP.purchaseConsumableProduct(
             theProductID,
             delegate(bool didSucceed) {
                 if (didSucceed) {
-                    O2689.O2696("STORE&step=GOOD&item="+theProductID);
+                    Analytics.logEvent("STORE&step=GOOD&item="+theProductID);
                     purchaseConsumableProductSucceeded(theProductID);
                 }
                 else {
-                    O2689.O2696("STORE&step=BAD&item="+theProductID);
+                    Analytics.logEvent("STORE&step=BAD&item="+theProductID);
                     purchaseConsumableProductFailed(theProductID);
                 }
                 return;
@@ -162,7 +162,7 @@ public class StoreView : MenuView
     {
         float 
         gotoY = this.y;
-        this.y = -Futile.screen.O382 / 2;
+        this.y = -Futile.screen.height / 2;
         TweenConfig 
         tc = new TweenConfig()
             .floatProp("y",gotoY,false)
@@ -174,26 +174,26 @@ public class StoreView : MenuView
     public long getProductAmount(string IAP)
     {
         long amount = 0;
-        if (IAP.Equals(O1849.O1857[0])) {
-            amount = O1849.IAP_PENNY_AMOUNT_1;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[0])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_1;
         }
-        if (IAP.Equals(O1849.O1857[1])) {
-            amount = O1849.IAP_PENNY_AMOUNT_2;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[1])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_2;
         }
-        if (IAP.Equals(O1849.O1857[2])) {
-            amount = O1849.IAP_PENNY_AMOUNT_3;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[2])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_3;
         }
-        if (IAP.Equals(O1849.O1857[3])) {
-            amount = O1849.IAP_PENNY_AMOUNT_4;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[3])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_4;
         }
-        if (IAP.Equals(O1849.O1857[4])) {
-            amount = O1849.IAP_PENNY_AMOUNT_5;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[4])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_5;
         }
-        if (IAP.Equals(O1849.O1857[5])) {
-            amount = O1849.IAP_PENNY_AMOUNT_6;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[5])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_6;
         }       
-        if (IAP.Equals(O1849.O1857[6])) {
-            amount = O1849.IAP_PENNY_AMOUNT_7;
+        if (IAP.Equals(GameSetup.PRODUCTS_ID[6])) {
+            amount = GameSetup.IAP_PENNY_AMOUNT_7;
         }
         return amount;
     }
@@ -220,30 +220,30 @@ public class StoreView : MenuView
     //===========================================================
     public void gotData()
     {
-        long a = O1849.IAP_PENNY_AMOUNT_1;
+        long a = GameSetup.IAP_PENNY_AMOUNT_1;
         Debug.Log("VIAL = "+a);
-        a = O1849.IAP_PENNY_AMOUNT_2;
+        a = GameSetup.IAP_PENNY_AMOUNT_2;
         Debug.Log("POUCH = "+a);
-        a = O1849.IAP_PENNY_AMOUNT_3;
+        a = GameSetup.IAP_PENNY_AMOUNT_3;
         Debug.Log("CAN = "+a);
-        a = O1849.IAP_PENNY_AMOUNT_4;
+        a = GameSetup.IAP_PENNY_AMOUNT_4;
         Debug.Log("BOTTLE = "+a);    
-        a = O1849.IAP_PENNY_AMOUNT_5;
+        a = GameSetup.IAP_PENNY_AMOUNT_5;
         Debug.Log("JAR = "+a);     
-        a = O1849.IAP_PENNY_AMOUNT_6;
+        a = GameSetup.IAP_PENNY_AMOUNT_6;
         Debug.Log("PILE = "+a);    
-        a = O1849.IAP_PENNY_AMOUNT_7;
+        a = GameSetup.IAP_PENNY_AMOUNT_7;
         Debug.Log("TON = "+a);     
 
         int cnt = gotProducts.Count;
         if (cnt==0) {
             Debug.Log("NO PRODUCTS ARE AVAILABLE NOW!");
-            game.messageMenu.O2675("CANT CONNECT TO STORE","INTERNET DOWN?\nBE SURE INTERNET IS UP\nAND TRY AGAIN IN A FEW MINUTES");
-            O2689.O2696("STORE&step=NOLOAD");
+            game.messageMenu.showMessage("CANT CONNECT TO STORE","INTERNET DOWN?\nBE SURE INTERNET IS UP\nAND TRY AGAIN IN A FEW MINUTES");
+            Analytics.logEvent("STORE&step=NOLOAD");
             getProducts();
             return;
         }
-        O2689.O2696("STORE&step=ENTER");
+        Analytics.logEvent("STORE&step=ENTER");
         assignProducts();
         transitionIn();
         show();
@@ -252,12 +252,12 @@ public class StoreView : MenuView
     public SPButton makeButton(string txt, float w, float h)
     {
         string bName = "TheCycleButton"+w+h;
-        if (!Futile.atlasManager.O58(bName)) {
-            O1742 
-            im = new O1742();
+        if (!Futile.atlasManager.DoesContainElementWithName(bName)) {
+            TextureMaker 
+            im = new TextureMaker();
             Texture2D
-            tex = im.O1745((int)(w*Futile.resourceScale),(int)(h*Futile.resourceScale));
-            Futile.atlasManager.O60(bName,tex);
+            tex = im.roundedPanel((int)(w*Futile.resourceScale),(int)(h*Futile.resourceScale));
+            Futile.atlasManager.LoadAtlasFromTexture(bName,tex);
         }
         SPButton button = new SPButton(bName);
         button.AddLabel("HelveticaStroke",txt, new Color(1f,1f,1f));
@@ -311,7 +311,7 @@ public class StoreView : MenuView
         x = maxW / 2;
         y = maxH / 2;
         var bg = createBackground(bgWidth,bgHeight);
-        bg.O745 = new Color(0f,0.6f,0f);
+        bg.color = new Color(0f,0.6f,0f);
         //=============================================
 
         SPButton b = makeButton("VIAL OF CREDITS     $0.99\n100 CREDITS",buttonWidth,buttonHeight);
@@ -378,13 +378,13 @@ public class StoreView : MenuView
     //===================================================================
     public void resume()
     {
-        O2689.O2696("STORE&step=EXIT");
+        Analytics.logEvent("STORE&step=EXIT");
         hide();
     }
     //===================================================================
     public void goBackHandler(SPButton sender)
     {
-        O2751.O2772();
+        MySound.playClick();
         resume();
     }
     //=================================================================
@@ -395,7 +395,7 @@ public class StoreView : MenuView
             return;
         }
         if (errorString.Length>3) {
-            O2689.O2696("STORE&error="+errorString);
+            Analytics.logEvent("STORE&error="+errorString);
         }
         lastErrorString = errorString;
     }

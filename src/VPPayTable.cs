@@ -2,17 +2,17 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-public class VPPayTable : O486
+public class VPPayTable : FContainer
 {
-    O559 BonusLabel;
-    O559 theMarked;
-    O559 theHit;
+    FLabel BonusLabel;
+    FLabel theMarked;
+    FLabel theHit;
 
     VP_paytable theTable;
-    O730 bottomBar;
+    FSprite bottomBar;
 
-    List<O559> colScaleLabels = new List<O559>();
-    List<O559> colScaleLabelsWIN = new List<O559>();
+    List<FLabel> colScaleLabels = new List<FLabel>();
+    List<FLabel> colScaleLabelsWIN = new List<FLabel>();
 
     float tableScale = 1f;
 
@@ -31,7 +31,7 @@ public class VPPayTable : O486
         int collect_row = 0;
         bool good = false;
         long yield = 0;
-        bottomBar.O628 = false;
+        bottomBar.isVisible = false;
         BonusLabel.text = "BONUS X"+bet;
         if (bet==1) {
             BonusLabel.text = string.Empty;
@@ -43,8 +43,8 @@ public class VPPayTable : O486
         }
 
         for (int a=0;a<11;a++) {
-            O559 ScaleLabel = colScaleLabels[a];
-            O559 WinLabel = colScaleLabelsWIN[a];
+            FLabel ScaleLabel = colScaleLabels[a];
+            FLabel WinLabel = colScaleLabelsWIN[a];
             ScaleLabel.text = string.Empty;
             WinLabel.text = string.Empty;
 
@@ -63,17 +63,17 @@ public class VPPayTable : O486
                 if (hits<2) { say = false; }
                 if (won==0) { say = false; }
                 if (say==true) {
-                    O559 ScaleLabel2 = colScaleLabels[collect_row];
-                    O559 WinLabel2 = colScaleLabelsWIN[collect_row];
+                    FLabel ScaleLabel2 = colScaleLabels[collect_row];
+                    FLabel WinLabel2 = colScaleLabelsWIN[collect_row];
                     ScaleLabel2.text = string.Empty+a;
                     WinLabel2.text = string.Empty+won*bet;
-                    ScaleLabel2.O580 = Color.white;
-                    WinLabel2.O580 = Color.white;
+                    ScaleLabel2.color = Color.white;
+                    WinLabel2.color = Color.white;
                     if (marked==a) {
-                        ScaleLabel2.O580 = Color.red;
-                        WinLabel2.O580 = Color.red;
+                        ScaleLabel2.color = Color.red;
+                        WinLabel2.color = Color.red;
                         yield = won;
-                        bottomBar.O628 = true;
+                        bottomBar.isVisible = true;
                         bottomBar.y = WinLabel2.y;
                     }
                     collect_row++;
@@ -91,42 +91,42 @@ public class VPPayTable : O486
         w -= w*0.02f;
         float PAD = w * 0.05f;
 
-        O1742 CI = new O1742();
+        TextureMaker CI = new TextureMaker();
         float res = Futile.resourceScale;
         float rnd = (w*0.02f) * res;
-        Texture2D ptBg = CI.O1780( 
+        Texture2D ptBg = CI.framedRect( 
             (int)(w*res),
             (int)(h*res),
             (int)rnd,
             0,0,0, 174,164,103
         );
-        Futile.atlasManager.O60("PayTableBG",ptBg);
-        O730 BG = new O730("PayTableBG");
-        BG.O763(new Vector2(0,0));
-        BG.O746 = w;
-        BG.O747 = h;
+        Futile.atlasManager.LoadAtlasFromTexture("PayTableBG",ptBg);
+        FSprite BG = new FSprite("PayTableBG");
+        BG.SetAnchor(new Vector2(0,0));
+        BG.width = w;
+        BG.height = h;
         AddChild(BG);
 
-        Texture2D ptBar = CI.O1751(255,255,255,255);
-        Futile.atlasManager.O60("payTableBar_SMALL",ptBar);
+        Texture2D ptBar = CI.solidColor(255,255,255,255);
+        Futile.atlasManager.LoadAtlasFromTexture("payTableBar_SMALL",ptBar);
         //=================================================================
         // title labels
 
-        O559 
-        L1 = new O559("Helvetica","HITS");
+        FLabel 
+        L1 = new FLabel("Helvetica","HITS");
         L1.set(new Vector2(0f,0f));
         float FT = (h / 17f);
         float ES = FT / L1.textRect.height;
         L1.scale = ES;
-        L1.O580 = new Color(1f,1f,0f);
+        L1.color = new Color(1f,1f,0f);
         L1.x = PAD;
         L1.y = h - FT - FT;
         AddChild(L1);
 
-        O559 
-        L2 = new O559("Helvetica","WIN");
+        FLabel 
+        L2 = new FLabel("Helvetica","WIN");
         L2.set(new Vector2(1f,0f));
-        L2.O580 = new Color(1f,1f,0f);
+        L2.color = new Color(1f,1f,0f);
         L2.scale = ES;
         L2.y = L1.y;
         L2.x = w - PAD;
@@ -138,10 +138,10 @@ public class VPPayTable : O486
         float cut_h = h - FT;
         cut_h -= FT*3;
 
-        bottomBar = new O730("payTableBar_SMALL");
-        bottomBar.O763(new Vector2(0.5f,-0.1f));
-        bottomBar.O630 = (w - PAD) / bottomBar.O746;
-        bottomBar.O631 = FT / bottomBar.O747;
+        bottomBar = new FSprite("payTableBar_SMALL");
+        bottomBar.SetAnchor(new Vector2(0.5f,-0.1f));
+        bottomBar.scaleX = (w - PAD) / bottomBar.width;
+        bottomBar.scaleY = FT / bottomBar.height;
         bottomBar.x = w / 2;
         bottomBar.y = cut_h;
         bottomBar.alpha = 0.15f;
@@ -149,14 +149,14 @@ public class VPPayTable : O486
 
         for (int a=0;a<11;a++)
         {
-            O559 L3 = new O559("Helvetica",string.Empty+a);
+            FLabel L3 = new FLabel("Helvetica",string.Empty+a);
             L3.set(new Vector2(0f,0f));
             L3.scale = ES;
             L3.y = cut_h;
             L3.x = PAD;
             colScaleLabels.Add(L3);
 
-            O559 L4 = new O559("Helvetica",string.Empty+(a*a*a));
+            FLabel L4 = new FLabel("Helvetica",string.Empty+(a*a*a));
             L4.set(new Vector2(1f,0f));
             L4.scale = ES;
             L4.x = w - PAD;
@@ -170,8 +170,8 @@ public class VPPayTable : O486
 
         //=================================================================
 
-        BonusLabel = new O559("Helvetica","BONUS XX");
-        BonusLabel.O580 = new Color(255f/255f,255/255f,0);
+        BonusLabel = new FLabel("Helvetica","BONUS XX");
+        BonusLabel.color = new Color(255f/255f,255/255f,0);
 
         BonusLabel.set(new Vector2(0.5f,0.5f));
         BonusLabel.scale = ES;
@@ -179,14 +179,14 @@ public class VPPayTable : O486
         BonusLabel.y = PAD + (BonusLabel.textRect.height * ES)*3;
         AddChild(BonusLabel);
 
-        theMarked = new O559("Helvetica","MARKED X");
+        theMarked = new FLabel("Helvetica","MARKED X");
         theMarked.set(new Vector2(0.5f,0.5f));
         theMarked.scale = ES;
         theMarked.x = w / 2;
         theMarked.y = PAD + (theMarked.textRect.height * ES)*2;
         AddChild(theMarked);
 
-        theHit = new O559("Helvetica","HIT Y");
+        theHit = new FLabel("Helvetica","HIT Y");
         theHit.set(new Vector2(0.5f,0.5f));
         theHit.scale = ES;
         theHit.x = w / 2;

@@ -5,7 +5,7 @@ using UnityEngine;
 public class popupViewMinigameReward : MenuView
 {
     DataStore PS;
-    O559 L1;
+    FLabel L1;
     PopupInterface PI;
 
     float WW;
@@ -39,7 +39,7 @@ public class popupViewMinigameReward : MenuView
             tillShowMS = 0;
         }
 
-        double diffMS = O2698.O2706() - lastTimeMS;
+        double diffMS = GameUtil.nowSeconds() - lastTimeMS;
         if (diffMS<tillShowMS) {
             double remainS = tillShowMS - diffMS;
             int secRemain = (int)remainS;
@@ -72,14 +72,14 @@ public class popupViewMinigameReward : MenuView
         playerMessages = thisText;
 
         L1.text = thisText;
-        string cut_text = O2698.getWordWrap(L1,WW-16);
+        string cut_text = GameUtil.getWordWrap(L1,WW-16);
         L1.text = cut_text;
 
         patreonMessages = urlOut;
 
         // ================================
 
-        lastTimeMS = O2698.O2706();
+        lastTimeMS = GameUtil.nowSeconds();
         PS.setDouble("LAST_SHOW_TIME",lastTimeMS);
         PS.setDouble("TIME_TILL_SHOW",tillShowMS);
         PS.setDouble("RESET_TIME",resetShowMS);
@@ -97,12 +97,12 @@ public class popupViewMinigameReward : MenuView
         x = maxW/2;
         y = maxH/2;
         var bg = createBackground(bgWidth,bgWidth);
-        bg.O745 = new Color(0.8f,0,0.6f);
+        bg.color = new Color(0.8f,0,0.6f);
 
         float cellH = bgWidth/12;
 
         //=============================================
-        L1 = new O559("HelveticaStroke","M");
+        L1 = new FLabel("HelveticaStroke","M");
 
         L1.scale = cellH / L1.textRect.height;
         L1.SetPivot(0.5f,0.5f);
@@ -110,7 +110,7 @@ public class popupViewMinigameReward : MenuView
         L1.y = 0 + (1*cellH);
         AddChild(L1);
         L1.text = "VIDEO POKER\n\nVideo Poker is FREE TODAY!\nGet it NOW!";
-        string cut_text = O2698.getWordWrap(L1,WW-16);
+        string cut_text = GameUtil.getWordWrap(L1,WW-16);
         L1.text = cut_text;
         //=============================================
         float row0 = -bgWidth / 2;
@@ -120,7 +120,7 @@ public class popupViewMinigameReward : MenuView
 
         row0 += cellH;
         row0 += 8;
-        SPButton b5 = O1714.O1715("OKAY!",cellH,0.5f);
+        SPButton b5 = ButtonMaker.makeButton("OKAY!",cellH,0.5f);
         b5.x = 0;
         b5.y = row0;
         b5.SignalPress += clickOkHandler;
@@ -129,7 +129,7 @@ public class popupViewMinigameReward : MenuView
 
         //=============================================
         row0 -= cellH;
-        SPButton b6 = O1714.O1715("No, Thanks!",cellH,0.5f);
+        SPButton b6 = ButtonMaker.makeButton("No, Thanks!",cellH,0.5f);
         b6.x = 0;
         b6.y = row0;
         b6.y -= 4;
@@ -142,7 +142,7 @@ public class popupViewMinigameReward : MenuView
     //==========================================
     public void sendPatreon(string playerGot, int reaction)
     {
-        O2689.O2696("ADPOP&txt="+playerGot+"&res="+reaction);
+        Analytics.logEvent("ADPOP&txt="+playerGot+"&res="+reaction);
     }
     //===========================================
     public void doTheLink()
@@ -166,7 +166,7 @@ public class popupViewMinigameReward : MenuView
     //===========================================
     public void clickNoHandler(SPButton sender)
     {
-        double donateSpend = O2698.getThatDonateTotal();
+        double donateSpend = GameUtil.getThatDonateTotal();
         if (donateSpend<0.02f) {
             sendPatreon(playerMessages,2);
             doTheLink();
@@ -175,7 +175,7 @@ public class popupViewMinigameReward : MenuView
         sendPatreon(playerMessages,0);
         PS.save();
         hide();
-        O2751.O2772();
+        MySound.playClick();
     }
     //===========================================
     public override void process()

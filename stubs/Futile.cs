@@ -30,30 +30,30 @@ public class FNode
 {
   public float x;
   public float y;
-  public float O630 = 1f;
-  public float O631 = 1f;
+  public float scaleX = 1f;
+  public float scaleY = 1f;
   public float alpha = 1f;
-  public float O629;
-  public bool O628 = true;
+  public float rotation;
+  public bool isVisible = true;
   public object userData;
-  public O486 container;
+  public FContainer container;
   public bool singleTouchEnabled;
   public bool multiTouchEnabled;
 
   public float scale {
-    get { return O630; }
-    set { O630 = value; O631 = value; }
+    get { return scaleX; }
+    set { scaleX = value; scaleY = value; }
   }
 
-  public void O664() {
+  public void EnableSingleTouch() {
     singleTouchEnabled = true;
   }
 
-  public void O666() {
+  public void EnableMultiTouch() {
     multiTouchEnabled = true;
   }
 
-  public Vector2 O729() {
+  public Vector2 GetPosition() {
     return new Vector2(x, y);
   }
 
@@ -70,20 +70,20 @@ public class FNode
   /// Turns a point of this node's space into stage space.
   public Vector2 LocalToGlobal(Vector2 local) {
     for (FNode node = this; node != null; node = node.container) {
-      local = new Vector2(node.x + local.x * node.O630, node.y + local.y * node.O631);
+      local = new Vector2(node.x + local.x * node.scaleX, node.y + local.y * node.scaleY);
     }
     return local;
   }
 
   /// Turns a stage position into this node's own space.
-  public Vector2 O674(Vector2 stagePosition) {
+  public Vector2 GlobalToLocal(Vector2 stagePosition) {
     if (container != null) {
-      stagePosition = container.O674(stagePosition);
+      stagePosition = container.GlobalToLocal(stagePosition);
     }
-    return new Vector2((stagePosition.x - x) / O630, (stagePosition.y - y) / O631);
+    return new Vector2((stagePosition.x - x) / scaleX, (stagePosition.y - y) / scaleY);
   }
 
-  public void O696() {
+  public void MoveToFront() {
     if (container != null) {
       container.AddChild(this);
     }
@@ -94,77 +94,77 @@ public class FNode
   }
 }
 
-public class O486 : FNode
+public class FContainer : FNode
 {
-  public List<FNode> O487 = new List<FNode>();
-  public bool O490;
+  public List<FNode> _childNodes = new List<FNode>();
+  public bool shouldSortByZ;
 
   public void AddChild(FNode node) {
     if (node.container != null) {
-      node.container.O498(node);
+      node.container.RemoveChild(node);
     }
-    O487.Add(node);
+    _childNodes.Add(node);
     node.container = this;
   }
 
-  public void O498(FNode node) {
-    if (O487.Remove(node)) {
+  public void RemoveChild(FNode node) {
+    if (_childNodes.Remove(node)) {
       node.container = null;
     }
   }
 
-  public int O501() {
-    return O487.Count;
+  public int GetChildCount() {
+    return _childNodes.Count;
   }
 
-  public FNode O502(int index) {
-    return O487[index];
+  public FNode GetChildAt(int index) {
+    return _childNodes[index];
   }
 }
 
-public class O766 : O486
+public class FStage : FContainer
 {
 }
 
-public class O414
+public class FShader
 {
   public string name;
   public Shader shader;
 
-  public static O414 O429(string name, Shader shader) {
-    O414 rv = new O414();
+  public static FShader CreateShader(string name, Shader shader) {
+    FShader rv = new FShader();
     rv.name = name;
     rv.shader = shader;
     return rv;
   }
 }
 
-public class O730 : FNode
+public class FSprite : FNode
 {
   public string element;
-  public Color O745 = Color.white;
+  public Color color = Color.white;
   public Vector2 anchor = new Vector2(0.5f, 0.5f);
-  public O414 O518;
+  public FShader shader;
 
-  public O730(string elementName) {
-    O531(elementName);
+  public FSprite(string elementName) {
+    SetElementByName(elementName);
   }
 
-  public void O531(string elementName) {
+  public void SetElementByName(string elementName) {
     element = elementName;
   }
 
-  public float O746 {
-    get { return Futile.atlasManager.ElementSize(element).x * O630; }
-    set { O630 = value / Futile.atlasManager.ElementSize(element).x; }
+  public float width {
+    get { return Futile.atlasManager.ElementSize(element).x * scaleX; }
+    set { scaleX = value / Futile.atlasManager.ElementSize(element).x; }
   }
 
-  public float O747 {
-    get { return Futile.atlasManager.ElementSize(element).y * O631; }
-    set { O631 = value / Futile.atlasManager.ElementSize(element).y; }
+  public float height {
+    get { return Futile.atlasManager.ElementSize(element).y * scaleY; }
+    set { scaleY = value / Futile.atlasManager.ElementSize(element).y; }
   }
 
-  public void O763(Vector2 newAnchor) {
+  public void SetAnchor(Vector2 newAnchor) {
     anchor = newAnchor;
   }
 
@@ -177,25 +177,25 @@ public class O730 : FNode
   }
 }
 
-/// A sliced sprite: an O730 stretched to the given size.
-public class O1073 : O730
+/// A sliced sprite: an FSprite stretched to the given size.
+public class FSliceSprite : FSprite
 {
-  public O1073(string elementName, float width, float height, float insetTop, float insetRight, float insetBottom, float insetLeft) : base(elementName) {
-    O746 = width;
-    O747 = height;
+  public FSliceSprite(string elementName, float width, float height, float insetTop, float insetRight, float insetBottom, float insetLeft) : base(elementName) {
+    this.width = width;
+    this.height = height;
   }
 }
 
-public class O559 : FNode
+public class FLabel : FNode
 {
   public const float CHAR_WIDTH = 16f;
   public const float LINE_HEIGHT = 32f;
   public string font;
   public string text;
-  public Color O580 = Color.white;
+  public Color color = Color.white;
   public Vector2 anchor = new Vector2(0.5f, 0.5f);
 
-  public O559(string fontName, string text) {
+  public FLabel(string fontName, string text) {
     this.font = fontName;
     this.text = text;
   }
@@ -223,25 +223,25 @@ public class O559 : FNode
   }
 }
 
-public class SPButton : O486, FSingleTouchableInterface
+public class SPButton : FContainer, FSingleTouchableInterface
 {
   public delegate void ButtonSignalDelegate(SPButton button);
   public event ButtonSignalDelegate SignalPress;
   public event ButtonSignalDelegate SignalRelease;
-  public O730 sprite;
-  public O559 myLabel;
+  public FSprite sprite;
+  public FLabel myLabel;
   private Color upColor = Color.white;
   private Color downColor = Color.white;
 
   public SPButton(string upElementName) {
-    sprite = new O730(upElementName);
+    sprite = new FSprite(upElementName);
     AddChild(sprite);
-    O664();
+    EnableSingleTouch();
   }
 
   public void AddLabel(string fontName, string text, Color color) {
-    myLabel = new O559(fontName, text);
-    myLabel.O580 = color;
+    myLabel = new FLabel(fontName, text);
+    myLabel.color = color;
     AddChild(myLabel);
     PlaceLabel();
   }
@@ -249,24 +249,24 @@ public class SPButton : O486, FSingleTouchableInterface
   public void SetColors(Color up, Color down) {
     upColor = up;
     downColor = down;
-    sprite.O745 = up;
+    sprite.color = up;
   }
 
-  public void O877(float anchorX, float anchorY) {
-    sprite.O763(new Vector2(anchorX, anchorY));
+  public void SetAnchor(float anchorX, float anchorY) {
+    sprite.SetAnchor(new Vector2(anchorX, anchorY));
     PlaceLabel();
   }
 
   private void PlaceLabel() {
     if (myLabel != null) {
       Rect rect = sprite.localRect;
-      myLabel.x = (rect.x + rect.width / 2f) * sprite.O630;
-      myLabel.y = (rect.y + rect.height / 2f) * sprite.O631;
+      myLabel.x = (rect.x + rect.width / 2f) * sprite.scaleX;
+      myLabel.y = (rect.y + rect.height / 2f) * sprite.scaleY;
     }
   }
 
   private bool Contains(FTouch touch) {
-    Vector2 local = sprite.O674(touch.position);
+    Vector2 local = sprite.GlobalToLocal(touch.position);
     Rect rect = sprite.localRect;
     return local.x >= rect.x && local.x <= rect.x + rect.width && local.y >= rect.y && local.y <= rect.y + rect.height;
   }
@@ -275,7 +275,7 @@ public class SPButton : O486, FSingleTouchableInterface
     if (!Contains(touch)) {
       return false;
     }
-    sprite.O745 = downColor;
+    sprite.color = downColor;
     if (SignalPress != null) {
       SignalPress(this);
     }
@@ -286,36 +286,36 @@ public class SPButton : O486, FSingleTouchableInterface
   }
 
   public void HandleSingleTouchEnded(FTouch touch) {
-    sprite.O745 = upColor;
+    sprite.color = upColor;
     if (Contains(touch) && SignalRelease != null) {
       SignalRelease(this);
     }
   }
 
   public void HandleSingleTouchCanceled(FTouch touch) {
-    sprite.O745 = upColor;
+    sprite.color = upColor;
   }
 }
 
-public class O466
+public class FutileParams
 {
   public List<float[]> levels = new List<float[]>();
-  public Vector2 O468 = new Vector2(0.5f, 0.5f);
-  public Color O475;
+  public Vector2 origin = new Vector2(0.5f, 0.5f);
+  public Color backgroundColor;
 
-  public O466(bool landscapeLeft, bool landscapeRight, bool portrait, bool portraitUpsideDown) {
+  public FutileParams(bool landscapeLeft, bool landscapeRight, bool portrait, bool portraitUpsideDown) {
   }
 
   /// A resolution level: used when the screen's longer side is at most maxLength pixels.
-  public void O481(float maxLength, float displayScale, float resourceScale, string suffix) {
+  public void AddResolutionLevel(float maxLength, float displayScale, float resourceScale, string suffix) {
     levels.Add(new float[] { maxLength, displayScale, resourceScale });
   }
 }
 
 public class FScreen
 {
-  public float O381;
-  public float O382;
+  public float width;
+  public float height;
 }
 
 public class FAtlasManager
@@ -324,23 +324,23 @@ public class FAtlasManager
   private Dictionary<string, Vector2> elements = new Dictionary<string, Vector2>();
   public List<string> atlases = new List<string>();
 
-  public bool O58(string elementName) {
+  public bool DoesContainElementWithName(string elementName) {
     return elements.ContainsKey(elementName);
   }
 
-  public void O60(string elementName, Texture2D texture) {
+  public void LoadAtlasFromTexture(string elementName, Texture2D texture) {
     elements[elementName] = new Vector2(texture.width / Futile.resourceScale, texture.height / Futile.resourceScale);
   }
 
-  public void O73(string atlasPath) {
+  public void LoadAtlas(string atlasPath) {
     atlases.Add(atlasPath);
   }
 
-  public void O87(string fontName, string elementName, string configPath, float offsetX, float offsetY) {
+  public void LoadFont(string fontName, string elementName, string configPath, float offsetX, float offsetY) {
     atlases.Add(fontName);
   }
 
-  public void O100() {
+  public void LogAllElementNames() {
     Debug.Log("Atlases: " + string.Join(", ", atlases) + "; elements from textures: " + elements.Count);
   }
 
@@ -357,7 +357,7 @@ public class Futile : MonoBehaviour
 {
   private static Futile theInstance;
   public static FAtlasManager atlasManager = new FAtlasManager();
-  public static O766 stage = new O766();
+  public static FStage stage = new FStage();
   public static FScreen screen = new FScreen();
   public static float resourceScale = 1f;
   public static float displayScale = 1f;
@@ -375,12 +375,12 @@ public class Futile : MonoBehaviour
   }
 
   /// Starts afresh: a new stage and atlas, and the resolution level that fits Screen's size.
-  public void Init(O466 futileParams) {
+  public void Init(FutileParams futileParams) {
     theInstance = this;
     updateListeners.Clear();
     claims.Clear();
     atlasManager = new FAtlasManager();
-    stage = new O766();
+    stage = new FStage();
     float longest = Math.Max(Screen.width, Screen.height);
     float[] level = futileParams.levels[futileParams.levels.Count - 1];
     foreach (float[] candidate in futileParams.levels) {
@@ -391,9 +391,9 @@ public class Futile : MonoBehaviour
     }
     displayScale = level[1];
     resourceScale = level[2];
-    screen.O381 = Screen.width / displayScale;
-    screen.O382 = Screen.height / displayScale;
-    origin = futileParams.O468;
+    screen.width = Screen.width / displayScale;
+    screen.height = Screen.height / displayScale;
+    origin = futileParams.origin;
   }
 
   /// One frame: the touches of UnityEngine.Input, then every update listener on stage.
@@ -414,13 +414,13 @@ public class Futile : MonoBehaviour
   }
 
   private static void AddShown(FNode node, List<FNode> nodes) {
-    if (!node.O628) {
+    if (!node.isVisible) {
       return;
     }
     nodes.Add(node);
-    O486 parent = node as O486;
+    FContainer parent = node as FContainer;
     if (parent != null) {
-      foreach (FNode child in parent.O487.ToArray()) {
+      foreach (FNode child in parent._childNodes.ToArray()) {
         AddShown(child, nodes);
       }
     }
@@ -435,7 +435,7 @@ public class Futile : MonoBehaviour
       FTouch fTouch = new FTouch();
       fTouch.fingerId = touches[i].fingerId;
       fTouch.phase = touches[i].phase;
-      fTouch.position = new Vector2(touches[i].position.x / displayScale - screen.O381 * origin.x, touches[i].position.y / displayScale - screen.O382 * origin.y);
+      fTouch.position = new Vector2(touches[i].position.x / displayScale - screen.width * origin.x, touches[i].position.y / displayScale - screen.height * origin.y);
       fTouches[i] = fTouch;
     }
     List<FNode> nodes = NodesOnStage();

@@ -1,13 +1,13 @@
-// Stand-in for the JSON library the game used (O1581), handed on to System.Text.Json:
-// O1582 parses to Dictionary<string, object>, List<object>, string, long, double, bool or null;
-// O1584 writes such values back out.
+// Stand-in for the JSON library the game used (class Json), handed on to System.Text.Json:
+// Deserialize parses to Dictionary<string, object>, List<object>, string, long, double, bool or null;
+// Serialize writes such values back out.
 using System.Collections.Generic;
 using System.Text.Json;
 
-public static class O1581
+public static class Json
 {
   /// Parses JSON text; text that is not JSON gives null.
-  public static object O1582(string json) {
+  public static object Deserialize(string json) {
     try {
       using (JsonDocument document = JsonDocument.Parse(json)) {
         return Convert(document.RootElement);
@@ -17,7 +17,7 @@ public static class O1581
     }
   }
 
-  public static string O1584(object value) {
+  public static string Serialize(object value) {
     return JsonSerializer.Serialize(value);
   }
 

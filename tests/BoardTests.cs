@@ -17,7 +17,7 @@ public class BoardTests
       Assert.True(g.Shows("MARKED 10"));
       Vector2 at = g.SpotAt(marked);
       FTouch touch = new FTouch();
-      touch.position = new Vector2(at.x - Futile.screen.O381 * Futile.instance.origin.x, at.y - Futile.screen.O382 * Futile.instance.origin.y);
+      touch.position = new Vector2(at.x - Futile.screen.width * Futile.instance.origin.x, at.y - Futile.screen.height * Futile.instance.origin.y);
       g.game.board.HandleSingleTouchBegan(touch);
       g.game.board.HandleSingleTouchEnded(touch);
       Assert.False(g.card.isPicked(marked));

@@ -42,16 +42,16 @@ public class DrawTests
     using (Game g = Game.Seeded()) {
       g.Write("kenoCard0.txt", Game.CardWith(0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
       g.Start();
-      O1925 board = g.game.board;
-      board.O1957(5);
+      KenoBoard board = g.game.board;
+      board.setCreditAmount(5);
       for (int egg = 0; egg < 3; egg++) {
-        board.O1983(20 + egg);
+        board.layEgg(20 + egg);
       }
       foreach (int spot in new[] { 0, 1, 2, 3, 4, 50 }.Concat(Enumerable.Range(20, eggsDrawn))) {
-        board.O1981(spot);
+        board.drawSpot(spot);
       }
       // 5 hits of 10 pay 4 a bet; 10 bets; 5 cents a credit.
-      Assert.Equal(4L * 10 * bonus * 5, board.O1961());
+      Assert.Equal(4L * 10 * bonus * 5, board.getTotalWin());
     }
   }
 
@@ -64,7 +64,7 @@ public class DrawTests
       Assert.False(g.game.drawController.isDrawing);
       Assert.Equal("snd_buzz", SoundDevice.played.Last());
       g.TapSpot(13);
-      g.game.board.O1957(500);
+      g.game.board.setCreditAmount(500);
       g.TapLabel("START");
       Assert.False(g.game.drawController.isDrawing);
       Assert.True(g.Shows("NOT ENOUGH CREDITS"));

@@ -25,8 +25,8 @@ public class Game : IDisposable
   /// The same, not started yet.
   public static Game Seeded() {
     Game game = new Game();
-    game.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (O2698.O2706() - 60) + "}");
-    game.Write("service/verified.txt", O2698.O2731(SystemInfo.deviceUniqueIdentifier) + "\n");
+    game.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (GameUtil.nowSeconds() - 60) + "}");
+    game.Write("service/verified.txt", GameUtil.hexHash(SystemInfo.deviceUniqueIdentifier) + "\n");
     return game;
   }
 
@@ -48,11 +48,11 @@ public class Game : IDisposable
   }
 
   public KenoGame game {
-    get { return Futile.NodesOnStage().OfType<O1925>().First().O1927; }
+    get { return Futile.NodesOnStage().OfType<KenoBoard>().First().game; }
   }
 
   public KenoCard card {
-    get { return game.board.O1964(); }
+    get { return game.board.getSelectedCard(); }
   }
 
   public List<string> Screen() {
@@ -72,10 +72,10 @@ public class Game : IDisposable
 
   /// Spot 0 is the board's top-left cell; the rows above the middle gap lie higher by it.
   public Vector2 SpotAt(int spot) {
-    O1925 board = game.board;
+    KenoBoard board = game.board;
     int row = 7 - spot / 10;
-    float y = board.y + row * board.O1938 + board.O1938 / 2f + (row > 3 ? board.O1937 : 0f);
-    return new Vector2(board.x + (spot % 10) * board.O1938 + board.O1938 / 2f, y);
+    float y = board.y + row * board.cellSize + board.cellSize / 2f + (row > 3 ? board.rowGap : 0f);
+    return new Vector2(board.x + (spot % 10) * board.cellSize + board.cellSize / 2f, y);
   }
 
   public void TapSpot(int spot) {

@@ -28,7 +28,7 @@ public class MenuTests
       Assert.False(g.card.isPicked(79));
       g.TapLabel("DEBUG");
       g.host.Frames(40);
-      Assert.Contains(g.Screen(), line => line.Contains("DEBUG MENU\\nCOHORT " + O2689.O2691));
+      Assert.Contains(g.Screen(), line => line.Contains("DEBUG MENU\\nCOHORT " + Analytics.cohort));
       g.TapLabel("CLOSE");
       Assert.DoesNotContain(g.Screen(), line => line.Contains("DEBUG MENU"));
       g.TapLabel("CLOSE");
@@ -60,14 +60,14 @@ public class MenuTests
   [Fact]
   public void TheGiftIsReadyFourHoursAfterTheLast() {
     using (Game g = new Game()) {
-      g.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (O2698.O2706() - O2406.WAIT_SECONDS + 100) + "}");
+      g.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (GameUtil.nowSeconds() - GiftMenu.WAIT_SECONDS + 100) + "}");
       g.Start();
-      Assert.False(g.game.giftMenu.O2425());
-      Assert.InRange(g.game.giftMenu.O2426(), 98, 100);
+      Assert.False(g.game.giftMenu.isGiftReady());
+      Assert.InRange(g.game.giftMenu.getSecondsToWait(), 98, 100);
       Assert.False(g.Shows("FREE GIFT!"));
-      g.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (O2698.O2706() - O2406.WAIT_SECONDS - 1) + "}");
+      g.Write("freegift.txt", "{\"LAST_GIFT_TIME\":" + (GameUtil.nowSeconds() - GiftMenu.WAIT_SECONDS - 1) + "}");
       g.Start();
-      Assert.True(g.game.giftMenu.O2425());
+      Assert.True(g.game.giftMenu.isGiftReady());
       Assert.True(g.Shows("FREE GIFT!"));
     }
   }
@@ -82,8 +82,8 @@ public class MenuTests
       }
       Assert.True(g.Shows("MAIN VOLUME 0"));
       int played = SoundDevice.played.Count;
-      O2751.O2772();
-      O2751.O2773();
+      MySound.playClick();
+      MySound.playBuzz();
       Assert.Equal(played, SoundDevice.played.Count);
       g.Start();
       Assert.True(g.Shows("MAIN VOLUME IS OFF"));

@@ -34,7 +34,7 @@ public class ResumeTests
     using (Game g = Game.Quiet()) {
       g.host.Pause();
       int wait = int.Parse(EtceteraAndroid.notifications[0].Split(' ')[0]);
-      Assert.InRange(wait, O2406.WAIT_SECONDS - 62, O2406.WAIT_SECONDS - 58);
+      Assert.InRange(wait, GiftMenu.WAIT_SECONDS - 62, GiftMenu.WAIT_SECONDS - 58);
       g.Write("freegift.txt", "{\"LAST_GIFT_TIME\":0}");
       g.Start();
       g.host.Pause();
@@ -46,17 +46,17 @@ public class ResumeTests
   [Fact]
   public void ThePopupIsDueAfterItsTimeWhichHalvesDownToHalfAnHour() {
     using (Game g = Game.Seeded()) {
-      double now = O2698.O2706();
+      double now = GameUtil.nowSeconds();
       g.Write("popupadvert.txt", "{\"RESET_TIME\":43200,\"LAST_SHOW_TIME\":" + (now - 100) + ",\"TIME_TILL_SHOW\":3000}");
       g.Start();
-      Assert.False(g.game.extraMenuD.askToShow());
+      Assert.False(g.game.promoMenu.askToShow());
       g.Write("popupadvert.txt", "{\"RESET_TIME\":43200,\"LAST_SHOW_TIME\":" + (now - 100) + ",\"TIME_TILL_SHOW\":50}");
       g.Start();
-      Assert.True(g.game.extraMenuD.askToShow());
+      Assert.True(g.game.promoMenu.askToShow());
       Assert.Contains("\"TIME_TILL_SHOW\":1800", g.Read("popupadvert.txt"));
       g.Write("popupadvert.txt", "{\"RESET_TIME\":43200,\"LAST_SHOW_TIME\":0,\"TIME_TILL_SHOW\":43200}");
       g.Start();
-      Assert.True(g.game.extraMenuD.askToShow());
+      Assert.True(g.game.promoMenu.askToShow());
       Assert.Contains("\"TIME_TILL_SHOW\":21600", g.Read("popupadvert.txt"));
       int opened = Application.openedUrls.Count;
       g.TapLabel("No, Thanks!");

@@ -39,7 +39,7 @@ public class ServiceTests
       g.host.service.Stop();
       System.IO.File.Delete(System.IO.Path.Combine(g.data, "service/verified.txt"));
       g.Write(ConfigName(), "{\"A\": 3}");
-      g.game.background.O1924();
+      g.game.installMenu.verifyInstall();
       g.host.Resume();
       g.host.Frames(60);
       Assert.False(g.Shows("WELCOME"));

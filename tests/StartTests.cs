@@ -54,14 +54,14 @@ public class StartTests
         }
         Assert.Equal(2, store.getLong("A"));
         Assert.Equal(3, store.getLong("C"));
-        Dictionary<string, object> saved = O2698.O2722(g.Read("store.txt"));
+        Dictionary<string, object> saved = GameUtil.parseJson(g.Read("store.txt"));
         Assert.Equal("remote", saved["B"]);
         Assert.Equal(4L, saved["D"]);
 
         DataStore fresh = new DataStore();
         fresh.setDouble("X", 1.5);
         fresh.init("TEST", "missing.txt", null);
-        Assert.Equal(1.5, O2698.O2722(g.Read("missing.txt"))["X"]);
+        Assert.Equal(1.5, GameUtil.parseJson(g.Read("missing.txt"))["X"]);
       } finally {
         service.Stop();
       }
@@ -92,17 +92,17 @@ public class StartTests
     using (Game g = new Game()) {
       string path = Path.Combine(g.data, "state.bin");
       Dictionary<string, long> state = new Dictionary<string, long> { { "PENNIES", 1234 }, { "LAST_DENOM", 5 } };
-      O1904.O1905(state, path);
-      Dictionary<string, long> loaded = (Dictionary<string, long>)O1904.O1908(path);
+      BinarySave.save(state, path);
+      Dictionary<string, long> loaded = (Dictionary<string, long>)BinarySave.load(path);
       Assert.Equal(state, loaded);
-      Assert.Null(O1904.O1908(Path.Combine(g.data, "none.bin")));
+      Assert.Null(BinarySave.load(Path.Combine(g.data, "none.bin")));
     }
   }
 
   [Fact]
   public void DeviceIdsAreStable() {
-    Assert.NotEqual(O2698.O2729("device-a"), O2698.O2729("device-b"));
-    Assert.True(O2698.O2729("device-a") >= 0);
-    Assert.Equal(O2698.O2731(SystemInfo.deviceUniqueIdentifier), DeviceIdentity.getHashedDeviceId());
+    Assert.NotEqual(GameUtil.stableHash("device-a"), GameUtil.stableHash("device-b"));
+    Assert.True(GameUtil.stableHash("device-a") >= 0);
+    Assert.Equal(GameUtil.hexHash(SystemInfo.deviceUniqueIdentifier), DeviceIdentity.getHashedDeviceId());
   }
 }

@@ -13,9 +13,9 @@ public class StoreTests
   [Fact]
   public void APurchaseIsAnsweredUnpaid() {
     using (Game g = OpenStore()) {
-      Assert.True(g.Shows(O1849.O1857[0] + "       $0.99\\n100 CREDITS"));
-      Assert.True(g.Shows(O1849.O1857[6] + "       $99.99\\n120000 CREDITS"));
-      g.TapLabel(O1849.O1857[0] + "       $0.99\\n100 CREDITS");
+      Assert.True(g.Shows(GameSetup.PRODUCTS_ID[0] + "       $0.99\\n100 CREDITS"));
+      Assert.True(g.Shows(GameSetup.PRODUCTS_ID[6] + "       $99.99\\n120000 CREDITS"));
+      g.TapLabel(GameSetup.PRODUCTS_ID[0] + "       $0.99\\n100 CREDITS");
       Assert.False(g.Shows("X"));
       Assert.True(g.Shows("FAILED"));
       Assert.True(g.Shows("PURCHASE FAILED\\n" + IAP.lastError));
@@ -28,11 +28,11 @@ public class StoreTests
     using (Game g = OpenStore()) {
       g.game.playerData.setTotalCycleCount(7);
       IAP.testNextPurchase(IAP.Answer.Paid);
-      g.TapLabel(O1849.O1857[1] + "       $1.99\\n1000 CREDITS");
+      g.TapLabel(GameSetup.PRODUCTS_ID[1] + "       $1.99\\n1000 CREDITS");
       Assert.True(g.Shows("CREDITS 1100"));
       Assert.True(g.Shows("WOOO HOOO!"));
       Assert.Contains("\"TOTAL_CYCLE_COUNT\":0", g.Read("playerData.txt"));
-      Assert.Equal(1.99, O2698.getThatDonateTotal());
+      Assert.Equal(1.99, GameUtil.getThatDonateTotal());
       g.TapLabel("OK");
       g.host.Resume();
       g.host.Frames(2);
@@ -47,7 +47,7 @@ public class StoreTests
   public void ACancelShowsNoMessage() {
     using (Game g = OpenStore()) {
       IAP.testNextPurchase(IAP.Answer.Cancelled);
-      g.TapLabel(O1849.O1857[2] + "       $4.99\\n3000 CREDITS");
+      g.TapLabel(GameSetup.PRODUCTS_ID[2] + "       $4.99\\n3000 CREDITS");
       Assert.False(g.Shows("X"));
       Assert.False(g.Shows("FAILED"));
       Assert.True(g.Shows("CREDITS 100"));

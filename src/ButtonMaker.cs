@@ -1,25 +1,25 @@
 using UnityEngine;
 
-public class O1714 {
+public class ButtonMaker {
 	// A rounded button as wide as the given share of the screen.
-	public static SPButton O1715(string text, float height, float share) {
-		float width = Futile.screen.O381 * share;
+	public static SPButton makeButton(string text, float height, float share) {
+		float width = Futile.screen.width * share;
 		string name = "RoundButton" + (int)width + "x" + (int)height;
-		if (!Futile.atlasManager.O58(name)) {
-			O1742 maker = new O1742();
-			Futile.atlasManager.O60(name, maker.O1745((int)(width * Futile.resourceScale), (int)(height * Futile.resourceScale)));
+		if (!Futile.atlasManager.DoesContainElementWithName(name)) {
+			TextureMaker maker = new TextureMaker();
+			Futile.atlasManager.LoadAtlasFromTexture(name, maker.roundedPanel((int)(width * Futile.resourceScale), (int)(height * Futile.resourceScale)));
 		}
 		return labelled(name, text, height);
 	}
 
 	// A button of the given size and colour (0 to 255), framed in white.
-	public static SPButton O1719(string text, float width, float height, Vector3 rgb) {
+	public static SPButton makeColorButton(string text, float width, float height, Vector3 rgb) {
 		string name = "ColorButton" + (int)width + "x" + (int)height + "_" + rgb.x + "_" + rgb.y + "_" + rgb.z;
-		if (!Futile.atlasManager.O58(name)) {
-			O1742 maker = new O1742();
+		if (!Futile.atlasManager.DoesContainElementWithName(name)) {
+			TextureMaker maker = new TextureMaker();
 			int w = (int)(width * Futile.resourceScale);
 			int h = (int)(height * Futile.resourceScale);
-			Futile.atlasManager.O60(name, maker.O1780(w, h, (int)(h * 0.08f), (int)rgb.x, (int)rgb.y, (int)rgb.z, 255, 255, 255));
+			Futile.atlasManager.LoadAtlasFromTexture(name, maker.framedRect(w, h, (int)(h * 0.08f), (int)rgb.x, (int)rgb.y, (int)rgb.z, 255, 255, 255));
 		}
 		return labelled(name, text, height);
 	}

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public class O1410 {
+public class ListHelper {
 	// Removes and returns the last item.
 	public static T Pop<T>(List<T> list) {
 		T last = list[list.Count - 1];

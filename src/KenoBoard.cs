@@ -2,45 +2,45 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class O1925 : O486, FMultiTouchableInterface {
-	public string O1928 = string.Empty;
-	public int O1929 = 0x80;
-	public O730 O1926;
+public class KenoBoard : FContainer, FMultiTouchableInterface {
+	public string messageText = string.Empty;
+	public int messageAge = 0x80;
+	public FSprite boardBackground;
 	private List<KenoCard> cards;
-	public int O1935;
-	public int O1945;
-	public KenoGame O1927;
-	public O559 O1930;
+	public int activeCardCount;
+	public int eggHits;
+	public KenoGame game;
+	public FLabel messageLabel;
 	private bool[] drawnSpots;
-	public bool O1931;
-	public bool O1932;
+	public bool showsMessage;
+	public bool acceptsTouches;
 	private int selectedCard;
 	private int tickCount;
-	public float O1937;
-	public float O1938;
+	public float rowGap;
+	public float cellSize;
 	private int lastColumn;
 	private int lastRow;
 	private float lastTouchX;
 	private float lastTouchY;
 	private int creditAmount;
 	private Dictionary<int, KenoSpot> cells;
-	private O2875 random;
+	private RandomNumbers random;
 
-	public O1925(KenoGame game) : base() {
+	public KenoBoard(KenoGame game) : base() {
 		cards = new List<KenoCard>();
 
-		O1927 = game;
+		this.game = game;
 		creditAmount = 1;
-		O1945 = 0;
+		eggHits = 0;
 		
-		O1949("MARK SPOTS OR TOUCH START");
+		setMessage("MARK SPOTS OR TOUCH START");
 		
-		O1930 = new O559("Helvetica", O1928);
-		O1930.set(new UnityEngine.Vector2(0.5f, 0.6f));
-		O1930.O580 = new UnityEngine.Color(1f, 1f, 1f);
+		messageLabel = new FLabel("Helvetica", messageText);
+		messageLabel.set(new UnityEngine.Vector2(0.5f, 0.6f));
+		messageLabel.color = new UnityEngine.Color(1f, 1f, 1f);
 		
-		O1931 = true;
-		O1932 = true;
+		showsMessage = true;
+		acceptsTouches = true;
 		
 		drawnSpots = new bool[80];
 		cells = new Dictionary<int, KenoSpot>();
@@ -52,46 +52,46 @@ public class O1925 : O486, FMultiTouchableInterface {
 			cards.Add(anInfo);
 		}
 		
-		O1935 = 1;
+		activeCardCount = 1;
 		selectedCard = 0;
 		
-		for (int i = 0; i < O1935; i++) {
+		for (int i = 0; i < activeCardCount; i++) {
 			KenoCard anInfo = cards[i];
 			anInfo.markDone();
 		}
 		
-		random = new O2875();
+		random = new RandomNumbers();
 	}
 
-	public void O1949(string message) {
-		if (String.Compare(O1928, message) == 0) {
+	public void setMessage(string message) {
+		if (String.Compare(messageText, message) == 0) {
 			return;
 		}
-		O1928 = message;
-		O1929 = 0;
+		messageText = message;
+		messageAge = 0;
 	}
 
-	public void O1951(long credits) {
+	public void addCredits(long credits) {
 		// Gives the player extra credits
-		O1953(credits);
-		O1927.infoBar.O2826(0L);
+		awardCredits(credits);
+		game.infoBar.showWin(0L);
 
-		O1927.infoBar.O2820();
+		game.infoBar.showCredits();
 	}
 
-	public void O1953(long credits) {
-		this.O1927.board.O1957(1);
-		this.O1927.infoBar.O2826(credits);
-		this.O1927.playerData.addPenny((long)credits);
-		this.O1927.playerData.save();
+	public void awardCredits(long credits) {
+		this.game.board.setCreditAmount(1);
+		this.game.infoBar.showWin(credits);
+		this.game.playerData.addPenny((long)credits);
+		this.game.playerData.save();
 	}
 
-	public bool[] O1955() {
+	public bool[] getAllPicks() {
 		bool[] marks = new bool[80];
 		for (int i = 0; i < 80; i++) {
 			marks[i] = false;
 		}
-		for (int i = 0; i < O1935; i++) {
+		for (int i = 0; i < activeCardCount; i++) {
 			KenoCard currState = cards[i];
 			if (currState.getIsDone() && currState.cardCount > 0) {
 				for (int j = 0; j < 80; j++) {
@@ -104,8 +104,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return marks;
 	}
 
-	public void O1956() {
-		for (int i = 0; i < O1935; i++) {
+	public void saveCards() {
+		for (int i = 0; i < activeCardCount; i++) {
 			KenoCard anInfo = cards[i];
 			if (anInfo.getIsDone()) {
 				anInfo.save();
@@ -114,22 +114,22 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 
 	// args are the amount of credit to set in cents ($5 = 500)
-	public void O1957(int amount) {
+	public void setCreditAmount(int amount) {
 		creditAmount = amount;
-		O1927.bottomBar.O1684((int)amount);
+		game.bottomBar.showCreditAmount((int)amount);
 
 		// update
-		O1927.playerData.setDenom((int)amount);
+		game.playerData.setDenom((int)amount);
 	}
 
-	public long O1959() {
+	public long getCreditAmount() {
 		return creditAmount;
 	}
 
-	public long O1960() {
-		long creditPerBet = O1959();
+	public long getTotalBet() {
+		long creditPerBet = getCreditAmount();
 		long rv = 0L;
-		for (int i = 0; i < O1935; i++) {
+		for (int i = 0; i < activeCardCount; i++) {
 			KenoCard anInfo = cards[i];
 			if (anInfo.getIsDone()) {
 				long bets = anInfo.cardCount;
@@ -140,27 +140,27 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return rv;
 	}
 
-	public long O1961() {
-		long creditPerBet = O1959();
-		long currentBetMultiple = O1963();
+	public long getTotalWin() {
+		long creditPerBet = getCreditAmount();
+		long currentBetMultiple = getWinPerCredit();
 		long theTotal = currentBetMultiple * creditPerBet;
 		return theTotal;
 	}
 
-	public long O1962() {
+	public long getEggMultiplier() {
 		long rv = 1L;
-		if (O1945 == 2) {
+		if (eggHits == 2) {
 			rv = 4L;
 		}
-		if (O1945 == 3) {
+		if (eggHits == 3) {
 			rv = 10L;
 		}
 		return rv;
 	}
 
-	public long O1963() {
+	public long getWinPerCredit() {
 		long rv = 0L;
-		for (int i = 0; i < O1935; i++) {
+		for (int i = 0; i < activeCardCount; i++) {
 			KenoCard anInfo = cards[i];
 
 			if (anInfo.getIsDone()) {
@@ -169,9 +169,9 @@ public class O1925 : O486, FMultiTouchableInterface {
 
 				// 2) the paytable amount * totalMultiple
 				long theMatch = anInfo.countPicked();
-				long mark = (long) O1974();
-				long theNumMultiple = O1962();
-				long returnBet = O1927.leftPanel.fillTable(theMatch, mark, totalMultiple, theNumMultiple);
+				long mark = (long) countHits();
+				long theNumMultiple = getEggMultiplier();
+				long returnBet = game.leftPanel.fillTable(theMatch, mark, totalMultiple, theNumMultiple);
 
 				// add to the total amount
 				rv += returnBet;
@@ -180,14 +180,14 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return rv;
 	}
 
-	public KenoCard O1964() {
+	public KenoCard getSelectedCard() {
 		return cards[selectedCard];
 	}
 
-	public void O1965(int index) {
+	public void selectCard(int index) {
 		selectedCard = index;
 
-		KenoCard selected = O1964();
+		KenoCard selected = getSelectedCard();
 
 		// light up the state is the number has been selected
 		for (int x = 0; x < 8; x++) {
@@ -209,57 +209,57 @@ public class O1925 : O486, FMultiTouchableInterface {
 		int theMatch = selected.countPicked();
 
 		if (theMatch == 0) {
-			O1977();
-			O1987(10);
+			unpickAll();
+			pickRandomSpots(10);
 		}
 	}
 
-	public void O1967() {
+	public void fillBets() {
 		while (true) {
-			int num = O1971();
+			int num = getBetCount();
 			if (num >= 10) {
 				break;
 			}
-			O1968();
+			addBet();
 		}
 	}
 
-	public int O1968() {
-		KenoCard selected = O1964();
+	public int addBet() {
+		KenoCard selected = getSelectedCard();
 
 		// get an unselected number... uses
 		// this info to weed-out numbers no longer needed
 
 		int selectedNum = selected.nextCardCount();
-		O1969(selectedNum);
+		setBetCount(selectedNum);
 		return selectedNum;
 	}
 
-	public void O1969(int spot) {
-		KenoCard selected = O1964();
+	public void setBetCount(int spot) {
+		KenoCard selected = getSelectedCard();
 		selected.setCardCount(spot);
 
 		// this is for the system to remember in case of a resend
-		O1927.infoBar.O2824((long) spot);
+		game.infoBar.setBetCount((long) spot);
 
 		UpdatePayout();
 	}
 
-	public int O1971() {
-		KenoCard selected = O1964();
+	public int getBetCount() {
+		KenoCard selected = getSelectedCard();
 		return selected.cardCount;
 	}
 	
-	public void O1972() {
-		KenoCard selected = O1964();
+	public void clearHits() {
+		KenoCard selected = getSelectedCard();
 		// clear it
 		for (int i = 0; i < 80; i++) {
 			selected.clearHit(i);
 		}
 	}
 	
-	public int O1973() {
-		KenoCard selected = O1964();
+	public int getFreeSpot() {
+		KenoCard selected = getSelectedCard();
 		
 		// get an unselected number... uses
 		// this info to weed-out numbers no longer needed
@@ -272,8 +272,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 		}
 	}
 	
-	public int O1974() {
-		KenoCard selected = O1964();
+	public int countHits() {
+		KenoCard selected = getSelectedCard();
 		int rv = 0;
 		for (int i = 0; i < 80; i++) {
 			if (drawnSpots[i] && selected.isPicked(i)) {
@@ -283,120 +283,120 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return rv;
 	}
 	
-	public int O1975() {
-		KenoCard selected = O1964();
+	public int countPicked() {
+		KenoCard selected = getSelectedCard();
 		int num = selected.countPicked();
 		return num;
 	}
 	
-	public void O1976() {
+	public void update() {
 		tickCount += 1;
 
-		O1929 += 1;
-		KenoCard selected = O1964();
+		messageAge += 1;
+		KenoCard selected = getSelectedCard();
 		int num = selected.countPicked();
-		if (O1971() == 0) {
-			O1949("MAKE BET ON THIS CARD");
+		if (getBetCount() == 0) {
+			setMessage("MAKE BET ON THIS CARD");
 		} else if (num >= 2) {
-			if (O1927.bottomBar.O1680) {
-				O1949("MAKE BET OR TOUCH START");
+			if (game.bottomBar.mustBetFirst) {
+				setMessage("MAKE BET OR TOUCH START");
 			} else if (num == 10) {
-				O1949("REMOVE SPOTS OR TOUCH START");
+				setMessage("REMOVE SPOTS OR TOUCH START");
 			} else {
-				O1949("CHANGE SPOTS OR TOUCH START");
+				setMessage("CHANGE SPOTS OR TOUCH START");
 			}
 		} else {
-			if (O1927.bottomBar.O1680) {
-				O1949("MAKE BET");
+			if (game.bottomBar.mustBetFirst) {
+				setMessage("MAKE BET");
 			} else {
-				O1949("MARK SPOTS");
+				setMessage("MARK SPOTS");
 			}
 		}
 
-		if (!O1931) {
-			this.O1930.text = string.Empty;
-			this.O1929 = 0x80;
+		if (!showsMessage) {
+			this.messageLabel.text = string.Empty;
+			this.messageAge = 0x80;
 			return;
 		}
 
 		string text;
-		if ((O1929 & 0x40) == 0) {
-			text = O1928;
+		if ((messageAge & 0x40) == 0) {
+			text = messageText;
 		} else {
 			text = string.Empty;
-			O1929 += 1;
+			messageAge += 1;
 		}
 
 		for (int i = 0; i < 2; i++) {
-			O1930.scale = 1f;
-			O1930.text = text;
-			float num2 = O1938 / O1930.textRect.height;
-			this.O1930.scale = num2 * 0.45f;
-			if (O1929 < 0x80) {
-				O1930.O580 = new Color(1f, 1f, 0f);
+			messageLabel.scale = 1f;
+			messageLabel.text = text;
+			float num2 = cellSize / messageLabel.textRect.height;
+			this.messageLabel.scale = num2 * 0.45f;
+			if (messageAge < 0x80) {
+				messageLabel.color = new Color(1f, 1f, 0f);
 			} else {
-				O1930.O580 = new Color(1f, 1f, 1f);
+				messageLabel.color = new Color(1f, 1f, 1f);
 			}
 		}
 	}
 	
-	public void O1977() {
+	public void unpickAll() {
 		// Light up the spots if selected
-		KenoCard selected = O1964();
+		KenoCard selected = getSelectedCard();
 		for (int x = 0; x < 8; x++) {
 			for (int y = 0; y < 10; y++) {
 				int num = x * 10 + y;
 				if (selected.isPicked(num)) {
-					O1989(y, x, true);
+					toggleSpot(y, x, true);
 				}
 			}
 		}
 	}
 	
-	public void O1978() {
-		KenoCard selected = O1964();
+	public void quickPick() {
+		KenoCard selected = getSelectedCard();
 		int currSelectNum = selected.countPicked();
-		O1977();
-		O1987(currSelectNum);
+		unpickAll();
+		pickRandomSpots(currSelectNum);
 	}
 	
-	public void O1979() {
+	public void clearDraw() {
 		for (int i = 0; i < 80; i++) {
 			KenoSpot cell = cells[i];
 			cell.refresh();
 			drawnSpots[i] = false;
 		}
-		this.O1945 = 0;
+		this.eggHits = 0;
 	}
 	
 	private void UpdatePayout() {
-		int mark = O1974();
-		int theMatch = O1975();
+		int mark = countHits();
+		int theMatch = countPicked();
 
-		KenoCard currInfo = O1964();
+		KenoCard currInfo = getSelectedCard();
 		int numbets = currInfo.cardCount;
 		
-		if (O1927.leftPanel == null) {
+		if (game.leftPanel == null) {
 			return;
 		}
-		long extraMultiple = O1962();
+		long extraMultiple = getEggMultiplier();
 
-		O1927.leftPanel.fillTable(theMatch, mark, numbets, extraMultiple);
+		game.leftPanel.fillTable(theMatch, mark, numbets, extraMultiple);
 	}
 
-	public bool O1981(int spot) {
+	public bool drawSpot(int spot) {
 		drawnSpots[spot] = true;
 		KenoSpot cell = cells[spot];
 		bool rv = cell.hit();
 		if (cell.hasMarker) {
-			O1945 += 1;
+			eggHits += 1;
 		}
 		UpdatePayout();
 		return rv;
 	}
 
-	public void O1983(int spot) {
-		KenoCard selected = O1964();
+	public void layEgg(int spot) {
+		KenoCard selected = getSelectedCard();
 		selected.setHit(spot);
 
 		KenoSpot cell = cells[spot];
@@ -407,7 +407,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 
 	private int RandomSpot() {
 		int rv = 0;
-		rv = (int)(random.O2896()) & 0x7F;
+		rv = (int)(random.next()) & 0x7F;
 		while (true) {
 			if (rv < 80) {
 				break;
@@ -417,8 +417,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return rv;
 	}
 
-	public void O1986() {
-		KenoCard selected = O1964();
+	public void pickRandomSpot() {
+		KenoCard selected = getSelectedCard();
 		while (true) {
 			int value = RandomSpot();
 			int y = value / 10;
@@ -427,20 +427,20 @@ public class O1925 : O486, FMultiTouchableInterface {
 			int num = (y * 10) + x;
 
 			if (!selected.isPicked(num)) {
-				O1989(x, y, true);
+				toggleSpot(x, y, true);
 				break;
 			}
 		}
 	}
 
-	public void O1987(int count) {
-		O1979();
+	public void pickRandomSpots(int count) {
+		clearDraw();
 		for (int i = 0; i < count; i++) {
-			O1986();
+			pickRandomSpot();
 		}
 	}
 
-	public void O1989(int column, int row, bool automatic) {
+	public void toggleSpot(int column, int row, bool automatic) {
 		if (column < 0) {
 			return;
 		}
@@ -454,11 +454,11 @@ public class O1925 : O486, FMultiTouchableInterface {
 			return;
 		}
 
-		KenoCard currState = O1964();
+		KenoCard currState = getSelectedCard();
 		int numBets = currState.cardCount;
 		if (numBets == 0) {
-			O1927.messageMenu.O2675("BET ON THIS CARD", "Bet on this card\nBefore marking spots");
-			O2751.O2773();
+			game.messageMenu.showMessage("BET ON THIS CARD", "Bet on this card\nBefore marking spots");
+			MySound.playBuzz();
 			return;
 		}
 		int num = (row * 10) + column;
@@ -466,8 +466,8 @@ public class O1925 : O486, FMultiTouchableInterface {
 		KenoSpot cell = cells[num];
 
 		if (!currState.isPicked(num) && curr == 10) {
-			O1927.messageMenu.O2675("MAX SPOTS SELECTED", "MAXIMUM SPOTS YOU CAN\nSELECT IS 10");
-			O2751.O2773();
+			game.messageMenu.showMessage("MAX SPOTS SELECTED", "MAXIMUM SPOTS YOU CAN\nSELECT IS 10");
+			MySound.playBuzz();
 			return;
 		}
 
@@ -479,45 +479,45 @@ public class O1925 : O486, FMultiTouchableInterface {
 		}
 		UpdatePayout();
 		
-		if (O1927.bottomBar == null) {
+		if (game.bottomBar == null) {
 			return;
 		}
 
-		O1927.bottomBar.O1686();
+		game.bottomBar.onSpotsChanged();
 	}
 
-	public void O1993() {
+	public void resetLastCell() {
 		this.lastColumn = -1;
 		this.lastRow = -1;
 	}
 	
-	public bool O1994(UnityEngine.Vector2 position) {
-		if (position.y > (4f * O1938)) {
-			if (position.y < (4f * O1938 + O1937)) {
-				this.O1993();
+	public bool touchCell(UnityEngine.Vector2 position) {
+		if (position.y > (4f * cellSize)) {
+			if (position.y < (4f * cellSize + rowGap)) {
+				this.resetLastCell();
 				return false;
 			}
-			position.y -= O1937;
+			position.y -= rowGap;
 		}
 		if (position.x < 0f) {
-			this.O1993();
+			this.resetLastCell();
 			return false;
 		}
 		if (position.y < 0f) {
-			this.O1993();
+			this.resetLastCell();
 			return false;
 		}
-		float num = position.x / O1938;
-		float num2 = position.y / O1938;
+		float num = position.x / cellSize;
+		float num2 = position.y / cellSize;
 		int num3 = (int)num;
 		int num4 = (int)num2;
 		num4 = 7 - num4;
 		if (num4 >= 8) {
-			this.O1993();
+			this.resetLastCell();
 			return false;
 		}
 		if (num3 >= 10) {
-			this.O1993();
+			this.resetLastCell();
 			return false;
 		}
 		bool flag = false;
@@ -529,16 +529,16 @@ public class O1925 : O486, FMultiTouchableInterface {
 		}
 		if (flag) {
 			bool flag2 = false;
-			if (!this.O1932) {
+			if (!this.acceptsTouches) {
 				flag2 = true;
 			}
-			if (this.O1927.bottomBar.O1680 && this.O1932) {
-				this.O1927.messageMenu.O2675("MAKE A BET FIRST", "MAKE A BET ON THIS CARD\nBEFORE SELECTING SPOTS");
-				O2751.O2773();
+			if (this.game.bottomBar.mustBetFirst && this.acceptsTouches) {
+				this.game.messageMenu.showMessage("MAKE A BET FIRST", "MAKE A BET ON THIS CARD\nBEFORE SELECTING SPOTS");
+				MySound.playBuzz();
 				flag2 = true;
 			}
 			if (!flag2) {
-				O1989(num3, num4, false);
+				toggleSpot(num3, num4, false);
 			}
 			this.lastColumn = num3;
 			this.lastRow = num4;
@@ -553,7 +553,7 @@ public class O1925 : O486, FMultiTouchableInterface {
 		bool flag = hit;
 		float num = Math.Abs(position.x - lastTouchX);
 		float num2 = Math.Abs(position.y - lastTouchY);
-		float num3 = O1938 / 2f;
+		float num3 = cellSize / 2f;
 		bool flag2 = false;
 		if (num > num3) {
 			flag2 = true;
@@ -579,18 +579,18 @@ public class O1925 : O486, FMultiTouchableInterface {
 			}
 			return flag;
 		}
-		bool result = this.O1994(position);
+		bool result = this.touchCell(position);
 		this.lastTouchX = position.x;
 		this.lastTouchY = position.y;
 		return result;
 	}
 	
 	public bool HandleSingleTouchBegan(FTouch touch) {
-		if (!this.O1932) {
+		if (!this.acceptsTouches) {
 			return false;
 		}
-		UnityEngine.Vector2 v = base.O674(touch.position);
-		this.O1993();
+		UnityEngine.Vector2 v = base.GlobalToLocal(touch.position);
+		this.resetLastCell();
 		this.lastTouchX = v.x;
 		this.lastTouchY = v.y;
 		bool result = this.TrackTouch(v, false);
@@ -598,15 +598,15 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 
 	public void HandleSingleTouchMoved(FTouch touch) {
-		if (!this.O1932) {
+		if (!this.acceptsTouches) {
 			return;
 		}
-		UnityEngine.Vector2 position = base.O674(touch.position);
+		UnityEngine.Vector2 position = base.GlobalToLocal(touch.position);
 		this.TrackTouch(position, false);
 	}
 	
 	public void HandleSingleTouchEnded(FTouch touch) {
-		UnityEngine.Vector2 position = base.O674(touch.position);
+		UnityEngine.Vector2 position = base.GlobalToLocal(touch.position);
 		this.TrackTouch(position, false);
 		lastColumn = -1;
 		lastRow = -1;
@@ -622,13 +622,13 @@ public class O1925 : O486, FMultiTouchableInterface {
 	}
 	
 	public bool HandleMultiTouch(FTouch[] touches) {
-		if (!this.O1927.menuStack.isIdle()) {
+		if (!this.game.menuStack.isIdle()) {
 			return true;
 		}
 		foreach (FTouch fTouch in touches) {
-			UnityEngine.Vector2 position = base.O674(fTouch.position);
+			UnityEngine.Vector2 position = base.GlobalToLocal(fTouch.position);
 			if (fTouch.phase == UnityEngine.TouchPhase.Began) {
-				this.O1993();
+				this.resetLastCell();
 				this.lastTouchX = position.x;
 				this.lastTouchY = position.y;
 			}
@@ -643,55 +643,55 @@ public class O1925 : O486, FMultiTouchableInterface {
 		return false;
 	}
 	
-	public float O2004(float height) {
+	public float calculateCellSize(float height) {
 		float num = height;
 		float num2 = num / 9f;
 		float num3 = num2 * 0.75f;
 		num2 = (num - num3) / (float)(8);
-		this.O1937 = num3;
-		this.O1938 = num2;
+		this.rowGap = num3;
+		this.cellSize = num2;
 		return num2;
 	}
 
 	public void init(float height, KenoGame game) {
-		this.O1927 = game;
+		this.game = game;
 		
-		this.O1926 = new O730("green");
-		O1926.O745 = new UnityEngine.Color(0f, 0f, 0f);
-		O1926.O763(new UnityEngine.Vector2(0f, 0f));
+		this.boardBackground = new FSprite("green");
+		boardBackground.color = new UnityEngine.Color(0f, 0f, 0f);
+		boardBackground.SetAnchor(new UnityEngine.Vector2(0f, 0f));
 		
 		float viewHeightPixel = height;
 		
-		O2004(height);
+		calculateCellSize(height);
 	
-		float backHeightPixel = 10f * O1938;
+		float backHeightPixel = 10f * cellSize;
 		
-		this.O1926.O746 = backHeightPixel;
-		this.O1926.O747 = viewHeightPixel;
+		this.boardBackground.width = backHeightPixel;
+		this.boardBackground.height = viewHeightPixel;
 	
-		 this.AddChild(O1926);
+		 this.AddChild(boardBackground);
 	
-		this.O666();
+		this.EnableMultiTouch();
 		
-		O1742 imageGen = new O1742();
+		TextureMaker imageGen = new TextureMaker();
 
 		float scale = Futile.resourceScale;
-		int sizePixel = (int)(O1938 * scale);
+		int sizePixel = (int)(cellSize * scale);
 		float borderSizePixel = sizePixel * 0.08f;
 
-		UnityEngine.Texture2D tex = imageGen.O1780(sizePixel, sizePixel, (int)borderSizePixel, 243, 243, 199, 255, 255, 160);
+		UnityEngine.Texture2D tex = imageGen.framedRect(sizePixel, sizePixel, (int)borderSizePixel, 243, 243, 199, 255, 255, 160);
 		string EMPTY_HEX = "KenoEggYellowBG";
-		Futile.atlasManager.O60(EMPTY_HEX, tex);
+		Futile.atlasManager.LoadAtlasFromTexture(EMPTY_HEX, tex);
 
-		UnityEngine.Texture2D tex2 = imageGen.O1780(sizePixel, sizePixel, (int)borderSizePixel, 162, 41, 14, 255, 255, 160);
+		UnityEngine.Texture2D tex2 = imageGen.framedRect(sizePixel, sizePixel, (int)borderSizePixel, 162, 41, 14, 255, 255, 160);
 		string FULL_HEX = "KenoEggRedBG";
-		Futile.atlasManager.O60(FULL_HEX, tex2);
+		Futile.atlasManager.LoadAtlasFromTexture(FULL_HEX, tex2);
 
 		for (int y = 0; y < 8; y++) {
 			for (int x = 0; x < 10; x++) {
 				KenoSpot cell = new KenoSpot();
-				cell.cellSize = O1938;
-				cell.rowGap = O1937;
+				cell.cellSize = cellSize;
+				cell.rowGap = rowGap;
 				int num = cell.create(x, y);
 				this.cells.Add(num, cell);
 				
@@ -699,12 +699,12 @@ public class O1925 : O486, FMultiTouchableInterface {
 			}
 		}
 		
-		this.O1930.x = O1926.O746 / 2f;
-		this.O1930.y = O1926.O747 / 2f;
-		float num2 = O1938 / O1930.textRect.height;
-		O1930.O630 = num2 * 0.55f;
-		O1930.O631 = num2 * 0.55f;
-		this.AddChild(O1930);
-		O1965(0);
+		this.messageLabel.x = boardBackground.width / 2f;
+		this.messageLabel.y = boardBackground.height / 2f;
+		float num2 = cellSize / messageLabel.textRect.height;
+		messageLabel.scaleX = num2 * 0.55f;
+		messageLabel.scaleY = num2 * 0.55f;
+		this.AddChild(messageLabel);
+		selectCard(0);
 	}
 }

@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class O1883 : MenuView {
-	public O1883(KenoGame game) : base(game) {
+public class DebugMenu : MenuView {
+	public DebugMenu(KenoGame game) : base(game) {
 	}
 
-	public void O1885() {
+	public void transitionIn() {
 		float toY = y;
 		// move it offscreen
-		y = -Futile.screen.O382 / 2.0f;
+		y = -Futile.screen.height / 2.0f;
 
 		TweenConfig config = new TweenConfig();
 		config.floatProp("y", toY, false);
@@ -16,14 +16,14 @@ public class O1883 : MenuView {
 		Go.to(this, 0.5f, config);
 	}
 
-	public void O1886() {
-		O1885();
+	public void showWithTransition() {
+		transitionIn();
 		show();
 	}
 
-	public string O1887() {
+	public string getDebugText() {
 		string debugText = "DEBUG MENU\n";
-		debugText += O2689.O2695();
+		debugText += Analytics.getDebugText();
 		return debugText;
 	}
 
@@ -35,16 +35,16 @@ public class O1883 : MenuView {
 		this.x = width / 2.0f;
 		this.y = height / 2.0f;
 
-		O730 bg = createBackground(width, height);
-		bg.O745 = new Color(0.0f, 0.6f, 0.0f);
+		FSprite bg = createBackground(width, height);
+		bg.color = new Color(0.0f, 0.6f, 0.0f);
 
 		float borderSize = height * 0.15f;
 		float marginSize = height * 0.10f;
 		float fieldWidth = screenWidth * 0.1f;
 
-		string text = O1887();
+		string text = getDebugText();
 
-		O559 tf = new O559("HelveticaStroke", "M");
+		FLabel tf = new FLabel("HelveticaStroke", "M");
 		float textHeight = 32.0f;
 		float scaledHeight = height / textHeight;
 		tf.scale = scaledHeight / tf.textRect.height;
@@ -55,18 +55,18 @@ public class O1883 : MenuView {
 
 		tf.text = text;
 
-		SPButton closeButton = O1714.O1715("CLOSE", marginSize, 0.6f);
+		SPButton closeButton = ButtonMaker.makeButton("CLOSE", marginSize, 0.6f);
 		closeButton.x = 0.0f;
 		closeButton.y = -height / 2.0f + marginSize;
-		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(O1890);
+		closeButton.SignalRelease += new SPButton.ButtonSignalDelegate(closeButtonHandler);
 		AddChild(closeButton);
 
 		this.isScrollable = false;
 	}
 
-	public void O1890(SPButton button) {
+	public void closeButtonHandler(SPButton button) {
 		hide();
-		O2751.O2772();
+		MySound.playClick();
 	}
 
 	public override void process() {

@@ -1,3 +1,3 @@
 // The per-device settings fetched from the game's service.
-public class O2200 : DataStore {
+public class NetworkConfig : DataStore {
 }

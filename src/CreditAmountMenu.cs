@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class O1892 : MenuView {
-	public O1892(KenoGame game) : base(game) {
+public class CreditAmountMenu : MenuView {
+	public CreditAmountMenu(KenoGame game) : base(game) {
 	}
 
 	public override void createView(float width, float height) {
 		base.createView(width, height);
-		O730 bg = createBackground(width, height);
-		bg.O745 = new Color(0.0f, 0.6f, 0.0f);
+		FSprite bg = createBackground(width, height);
+		bg.color = new Color(0.0f, 0.6f, 0.0f);
 		bg.x = width / 2.0f;
 		bg.y = height / 2.0f;
 
@@ -16,10 +16,10 @@ public class O1892 : MenuView {
 		float marginWidth = width * 0.1f;
 
 		// title
-		O559 tf = new O559("HelveticaStroke", "CREDIT AMOUNT");
+		FLabel tf = new FLabel("HelveticaStroke", "CREDIT AMOUNT");
 		float scale = titleHeight / tf.textRect.height;
 		tf.scale = scale * 0.6f;
-		tf.O580 = new Color(1.0f, 1.0f, 1.0f);
+		tf.color = new Color(1.0f, 1.0f, 1.0f);
 		tf.y = height - (titleHeight / 2.0f);
 		tf.x = width / 2.0f;
 		tf.SetPivot(0.5f, 0.7f);
@@ -59,14 +59,14 @@ public class O1892 : MenuView {
 				y += footerHeight;
 				x += marg;
 				y += marg2;
-				SPButton b = O1714.O1719(titles[count], buttonWidth - marg * 2, buttonHeight - marg2 * 2, new Vector3(220, 220, 0));
-				b.O877(0f, 0f);
+				SPButton b = ButtonMaker.makeColorButton(titles[count], buttonWidth - marg * 2, buttonHeight - marg2 * 2, new Vector3(220, 220, 0));
+				b.SetAnchor(0f, 0f);
 				b.x = x;
 				b.y = y;
 				b.userData = count;
-				b.myLabel.O580 = new Color(0.0f, 0.0f, 0.0f);
-				b.SignalPress += new SPButton.ButtonSignalDelegate(O1900);
-				b.SignalRelease += new SPButton.ButtonSignalDelegate(O1902);
+				b.myLabel.color = new Color(0.0f, 0.0f, 0.0f);
+				b.SignalPress += new SPButton.ButtonSignalDelegate(amountPressHandler);
+				b.SignalRelease += new SPButton.ButtonSignalDelegate(amountReleaseHandler);
 				AddChild(b);
 
 				count++;
@@ -76,26 +76,26 @@ public class O1892 : MenuView {
 		float footerButtonWidth = (width - (marginWidth * 2.0f)) * 0.8f;
 		float footerTextHeight = footerHeight * 0.5f;
 
-		SPButton b2 = O1714.O1715("GET MORE CREDITS!", footerTextHeight, 0.5f);
+		SPButton b2 = ButtonMaker.makeButton("GET MORE CREDITS!", footerTextHeight, 0.5f);
 		b2.x = width / 2.0f;
 		b2.y = footerHeight / 2.0f;
-		b2.O877(0.5f, 0.5f);
-		b2.SignalPress += new SPButton.ButtonSignalDelegate(O1896);
-		b2.SignalRelease += new SPButton.ButtonSignalDelegate(O1898);
+		b2.SetAnchor(0.5f, 0.5f);
+		b2.SignalPress += new SPButton.ButtonSignalDelegate(moreCreditsPressHandler);
+		b2.SignalRelease += new SPButton.ButtonSignalDelegate(moreCreditsReleaseHandler);
 		AddChild(b2);
 
 	}
 
-	public void O1896(SPButton button) {
-		O2751.O2772();
+	public void moreCreditsPressHandler(SPButton button) {
+		MySound.playClick();
 	}
 
-	public void O1898(SPButton button) {
+	public void moreCreditsReleaseHandler(SPButton button) {
 		game.menuStack.pop();
-		game.updatingMenu.gotData();
+		game.storeMenu.gotData();
 	}
 
-	public void O1900(SPButton button) {
+	public void amountPressHandler(SPButton button) {
 		int value = (int)button.userData;
 		int amount = 1;
 		if (value == 0) amount = 1;
@@ -115,12 +115,12 @@ public class O1892 : MenuView {
 		if (value == 14) amount = (50000 * 1000);
 		if (value == 15) amount = (100000 * 1000);
 
-		game.board.O1957((int)amount);
+		game.board.setCreditAmount((int)amount);
 
-		O2751.O2772();
+		MySound.playClick();
 	}
 
-	public void O1902(SPButton button) {
+	public void amountReleaseHandler(SPButton button) {
 		game.menuStack.pop();
 	}
 } 

@@ -4,31 +4,31 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
-public class O2698 {
+public class GameUtil {
 	// First call at start: the folder every data file goes into.
-	public static void O2702() {
+	public static void createDataFolder() {
 		Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
 	}
 
 	// Now, in seconds since 1970.
-	public static double O2706() {
+	public static double nowSeconds() {
 		return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
 	}
 
-	public static void O2712(Dictionary<string, object> values, string path) {
-		File.WriteAllText(path, O1581.O1584(values));
+	public static void saveJson(Dictionary<string, object> values, string path) {
+		File.WriteAllText(path, Json.Serialize(values));
 	}
 
-	public static bool O2715(string path) {
+	public static bool fileExists(string path) {
 		return File.Exists(path);
 	}
 
-	public static string O2717(string fileName) {
+	public static string dataPath(string fileName) {
 		return UnityEngine.Application.persistentDataPath + "/" + fileName;
 	}
 
 	// The values of the first with those of the second over them.
-	public static Dictionary<string, object> O2719(Dictionary<string, object> values, Dictionary<string, object> overValues) {
+	public static Dictionary<string, object> merge(Dictionary<string, object> values, Dictionary<string, object> overValues) {
 		Dictionary<string, object> merged = new Dictionary<string, object>(values);
 		if (overValues != null) {
 			foreach (KeyValuePair<string, object> pair in overValues) {
@@ -38,17 +38,17 @@ public class O2698 {
 		return merged;
 	}
 
-	public static Dictionary<string, object> O2722(string json) {
-		return O1581.O1582(json) as Dictionary<string, object>;
+	public static Dictionary<string, object> parseJson(string json) {
+		return Json.Deserialize(json) as Dictionary<string, object>;
 	}
 
 	// The file's values over the given ones.
-	public static Dictionary<string, object> O2726(Dictionary<string, object> values, string path) {
-		return O2719(values, O2722(File.ReadAllText(path)));
+	public static Dictionary<string, object> mergeFile(Dictionary<string, object> values, string path) {
+		return merge(values, parseJson(File.ReadAllText(path)));
 	}
 
 	// A stable, non-negative hash (FNV-1a).
-	public static int O2729(string text) {
+	public static int stableHash(string text) {
 		uint hash = 2166136261;
 		foreach (byte b in Encoding.UTF8.GetBytes(text)) {
 			hash = (hash ^ b) * 16777619;
@@ -56,13 +56,13 @@ public class O2698 {
 		return (int)(hash & 0x7FFFFFFF);
 	}
 
-	public static string O2731(string text) {
+	public static string hexHash(string text) {
 		byte[] hash = SHA256.HashData(Encoding.UTF8.GetBytes(text));
 		return Convert.ToHexString(hash).ToLowerInvariant();
 	}
 
 	// The label's text broken into lines that fit the width at the label's scale.
-	public static string getWordWrap(O559 label, float width) {
+	public static string getWordWrap(FLabel label, float width) {
 		string original = label.text;
 		List<string> lines = new List<string>();
 		foreach (string paragraph in original.Split('\n')) {

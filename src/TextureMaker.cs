@@ -1,9 +1,9 @@
 using System;
 using UnityEngine;
 
-public class O1742 {
+public class TextureMaker {
 	// A small texture of one colour, values 0 to 255.
-	public Texture2D O1751(int r, int g, int b, int a) {
+	public Texture2D solidColor(int r, int g, int b, int a) {
 		Texture2D tex = new Texture2D(4, 4);
 		Color color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
 		for (int y = 0; y < tex.height; y++) {
@@ -16,7 +16,7 @@ public class O1742 {
 	}
 
 	// A white panel whose corners are rounded off to a quarter of its shorter side.
-	public Texture2D O1745(int width, int height) {
+	public Texture2D roundedPanel(int width, int height) {
 		Texture2D tex = new Texture2D(width, height);
 		float radius = Math.Min(width, height) / 4f;
 		for (int y = 0; y < height; y++) {
@@ -32,7 +32,7 @@ public class O1742 {
 	}
 
 	// A rectangle filled with one colour and framed by an edge of another, edge pixels wide.
-	public Texture2D O1780(int width, int height, int edge, int r, int g, int b, int edgeR, int edgeG, int edgeB) {
+	public Texture2D framedRect(int width, int height, int edge, int r, int g, int b, int edgeR, int edgeG, int edgeB) {
 		Texture2D tex = new Texture2D(width, height);
 		Color fill = new Color(r / 255f, g / 255f, b / 255f);
 		Color frame = new Color(edgeR / 255f, edgeG / 255f, edgeB / 255f);

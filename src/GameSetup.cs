@@ -1,12 +1,12 @@
-public class O1849 {
-	public static string O1850 = "http://game-server.example";
+public class GameSetup {
+	public static string GAME_SERVER_URL = "http://game-server.example";
 	public static string serviceBaseUrl = "http://api.example";
-	public static string O1852 = "kenoeggs1-1";
-	public static string O1853 = "1.1";
-	public static string O1854 = "kenoeggs";
-	public static string O1855 = "YOUR_STORE_PUBLIC_KEY_1";
-	public static string O1856 = "YOUR_STORE_PUBLIC_KEY_2";
-	public static string[] O1857 = new string[] {
+	public static string APP_ID = "kenoeggs1-1";
+	public static string APP_VERSION = "1.1";
+	public static string APP_NAME = "kenoeggs";
+	public static string IAP_UNIQUE_ID = "YOUR_STORE_PUBLIC_KEY_1";
+	public static string IAP_UNIQUE_ID_2 = "YOUR_STORE_PUBLIC_KEY_2";
+	public static string[] PRODUCTS_ID = new string[] {
 		"com.rsuh.kenoeggs.chip1",
 		"com.rsuh.kenoeggs.chip2",
 		"com.rsuh.kenoeggs.chip3",
@@ -16,7 +16,7 @@ public class O1849 {
 		"com.rsuh.kenoeggs.chip7"
 	};
 
-	public static string[] O1858 = new string[] {
+	public static string[] PRODUCTS_NAMES = new string[] {
 		"com.rsuh.kenoeggs.chip1",
 		"com.rsuh.kenoeggs.chip2",
 		"com.rsuh.kenoeggs.chip3",
@@ -26,7 +26,7 @@ public class O1849 {
 		"com.rsuh.kenoeggs.chip7"
 	};
 
-	// Credits each store product gives, in the order of O1857.
+	// Credits each store product gives, in the order of PRODUCTS_ID.
 	public static long IAP_PENNY_AMOUNT_1 = 100;
 	public static long IAP_PENNY_AMOUNT_2 = 1000;
 	public static long IAP_PENNY_AMOUNT_3 = 3000;
@@ -54,34 +54,34 @@ public class O1849 {
 	private static string macDonateHtmlUrl = "http://apple.com";
 	private static string macEbookUrl = "http://www.developer.example";
 
-	public static string O1877() {
-		string url = (serviceBaseUrl + "/u/") + (O1854 + "/") + O1853;
+	public static string getServiceUrl() {
+		string url = (serviceBaseUrl + "/u/") + (APP_NAME + "/") + APP_VERSION;
 		return url;
 	}
 
-	public static string O1878() {
+	public static string getContactEmail() {
 		string email = defaultContactEmail;
 		email = storeContactEmail;
 		return email;
 	}
 
-	public static string O1879() {
+	public static string getHomepageUrl() {
 		return homepageUrl;
 	}
 
-	public static string O1880() {
+	public static string getEbookUrl() {
 		string ebook = ebookUrl;
 		ebook = androidEbookUrl;
 		return ebook;
 	}
 
-	public static string O1881() {
+	public static string getPaypalJsUrl() {
 		string paypalJSUrl = paypalJsUrl;
 		paypalJSUrl = androidPaypalJsUrl;
 		return paypalJSUrl;
 	}
 
-	public static string O1882() {
+	public static string getDonateHtmlUrl() {
 		string donateHTMLUrl = donateHtmlUrl;
 		donateHTMLUrl = androidDonateHtmlUrl;
 		return donateHTMLUrl;

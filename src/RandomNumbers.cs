@@ -1,7 +1,7 @@
-public class O2875 {
+public class RandomNumbers {
 	private System.Random random = new System.Random();
 
-	public long O2896() {
+	public long next() {
 		return random.Next();
 	}
 }

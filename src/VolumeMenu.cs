@@ -1,17 +1,17 @@
 using System;
 
-public class O2362 : MenuView {
+public class VolumeMenu : MenuView {
 	// Main volume, 0 to 10.
-	public int O2367;
+	public int mainVolume;
 	private DataStore volumeData;
-	private O559 volumeLabel;
+	private FLabel volumeLabel;
 
-	public O2362(KenoGame game) : base(game) {
+	public VolumeMenu(KenoGame game) : base(game) {
 		volumeData = new DataStore();
 		volumeData.setLong("MAIN_VOLUME", 10);
 		volumeData.init("VOLUME", "volume.txt", null);
-		O2367 = (int)volumeData.getLong("MAIN_VOLUME");
-		O2751.mainVolume = O2367;
+		mainVolume = (int)volumeData.getLong("MAIN_VOLUME");
+		MySound.mainVolume = mainVolume;
 	}
 
 	public override void createView(float width, float height) {
@@ -28,16 +28,16 @@ public class O2362 : MenuView {
 	}
 
 	private void refresh() {
-		volumeLabel.text = "MAIN VOLUME " + O2367;
+		volumeLabel.text = "MAIN VOLUME " + mainVolume;
 	}
 
 	// - and + step the volume within 0 to 10; it is kept at once.
 	public void changeHandler(SPButton button) {
-		O2367 = Math.Max(0, Math.Min(10, O2367 + (int)button.userData));
-		O2751.mainVolume = O2367;
-		volumeData.setLong("MAIN_VOLUME", O2367);
+		mainVolume = Math.Max(0, Math.Min(10, mainVolume + (int)button.userData));
+		MySound.mainVolume = mainVolume;
+		volumeData.setLong("MAIN_VOLUME", mainVolume);
 		volumeData.save();
 		refresh();
-		O2751.O2772();
+		MySound.playClick();
 	}
 }

@@ -1,27 +1,27 @@
 using System;
 
-public class O2406 : MenuView {
+public class GiftMenu : MenuView {
 	// A gift is ready four hours after the last one, and on the first start.
 	public const double WAIT_SECONDS = 4 * 60 * 60;
 	public const long GIFT_CREDITS = 1000;
 	private DataStore giftData;
-	private O559 statusLabel;
+	private FLabel statusLabel;
 	private SPButton collectButton;
 
-	public O2406(KenoGame game) : base(game) {
+	public GiftMenu(KenoGame game) : base(game) {
 		giftData = new DataStore();
 		giftData.setDouble("LAST_GIFT_TIME", 0d);
 		giftData.init("FREE_GIFT", "freegift.txt", null);
 	}
 
-	public bool O2425() {
-		return O2426() <= 0;
+	public bool isGiftReady() {
+		return getSecondsToWait() <= 0;
 	}
 
 	// Seconds still to wait; 0 or less when the gift is ready.
-	public int O2426() {
+	public int getSecondsToWait() {
 		double readyTime = giftData.getDouble("LAST_GIFT_TIME") + WAIT_SECONDS;
-		return (int)Math.Ceiling(readyTime - O2698.O2706());
+		return (int)Math.Ceiling(readyTime - GameUtil.nowSeconds());
 	}
 
 	public override void createView(float width, float height) {
@@ -39,8 +39,8 @@ public class O2406 : MenuView {
 
 	// COLLECT shows only when the gift is ready; otherwise the time still to wait, as H:MM:SS.
 	private void refresh() {
-		int wait = O2426();
-		collectButton.O628 = wait <= 0;
+		int wait = getSecondsToWait();
+		collectButton.isVisible = wait <= 0;
 		if (wait <= 0) {
 			statusLabel.text = "YOUR FREE GIFT\nIS READY!";
 			return;
@@ -49,14 +49,14 @@ public class O2406 : MenuView {
 	}
 
 	public void collectHandler(SPButton button) {
-		if (!O2425()) {
+		if (!isGiftReady()) {
 			return;
 		}
-		giftData.setDouble("LAST_GIFT_TIME", O2698.O2706());
+		giftData.setDouble("LAST_GIFT_TIME", GameUtil.nowSeconds());
 		giftData.save();
 		hide();
-		game.board.O1951(GIFT_CREDITS);
-		game.messageMenu.O2675("FREE GIFT", "YOU GOT " + GIFT_CREDITS + "\nFREE CREDITS!\n\nNEXT GIFT IN 4 HOURS");
+		game.board.addCredits(GIFT_CREDITS);
+		game.messageMenu.showMessage("FREE GIFT", "YOU GOT " + GIFT_CREDITS + "\nFREE CREDITS!\n\nNEXT GIFT IN 4 HOURS");
 	}
 
 	public override void process() {

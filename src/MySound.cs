@@ -1,20 +1,20 @@
-public class O2751 {
+public class MySound {
 	// Main volume, 0 to 10; the volume menu keeps it. Nothing plays at 0.
 	public static int mainVolume = 10;
 
-	public static void O2760(string music) {
+	public static void playMusic(string music) {
 		play(music);
 	}
 
-	public static void O2765(string effect) {
+	public static void playEffect(string effect) {
 		play(effect);
 	}
 
-	public static void O2772() {
+	public static void playClick() {
 		play("snd_click");
 	}
 
-	public static void O2773() {
+	public static void playBuzz() {
 		play("snd_buzz");
 	}
 

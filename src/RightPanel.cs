@@ -1,17 +1,17 @@
 using UnityEngine;
 
-public class O1615 : O486 {
+public class RightPanel : FContainer {
 	private KenoGame game;
 	private SPButton startButton;
 
-	public O1615(KenoGame game) {
+	public RightPanel(KenoGame game) {
 		this.game = game;
 	}
 
 	// The START button, centred in the panel.
-	public void O1631(float width, float height) {
+	public void createView(float width, float height) {
 		float size = width * 0.9f;
-		startButton = O1714.O1719("START", size, size, new Vector3(0, 160, 0));
+		startButton = ButtonMaker.makeColorButton("START", size, size, new Vector3(0, 160, 0));
 		startButton.x = width / 2.0f;
 		startButton.y = height / 2.0f;
 		startButton.SignalPress += new SPButton.ButtonSignalDelegate(startHandler);
@@ -19,7 +19,7 @@ public class O1615 : O486 {
 	}
 
 	// START reads WAIT while a draw runs.
-	public void O1629() {
+	public void update() {
 		startButton.myLabel.text = game.drawController.isDrawing ? "WAIT" : "START";
 	}
 

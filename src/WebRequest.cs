@@ -2,12 +2,12 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-public class O2788 {
+public class WebRequest {
 	private static HttpClient client = new HttpClient();
 	private Task<string> request;
 
 	// Starts a GET; its body is null when it failed.
-	public void O2792(string url) {
+	public void startGet(string url) {
 		request = Task.Run(async () => {
 			try {
 				HttpResponseMessage response = await client.GetAsync(url);
@@ -21,15 +21,15 @@ public class O2788 {
 		});
 	}
 
-	public bool O2794() {
+	public bool isDone() {
 		return request.IsCompleted;
 	}
 
-	public bool O2795() {
+	public bool hasFailed() {
 		return request.Result == null;
 	}
 
-	public string O2797() {
+	public string getText() {
 		return request.Result;
 	}
 }

@@ -4,20 +4,20 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
-public class O1904 {
+public class BinarySave {
 
-	public O1904() {
+	public BinarySave() {
 	}
 
-	public static void O1905(object graph, string path) {
+	public static void save(object graph, string path) {
 		Stream stream = File.Open(path, FileMode.Create);
 		BinaryFormatter serializer = new BinaryFormatter();
-		serializer.Binder = new O1911();
+		serializer.Binder = new LocalAssemblyBinder();
 		serializer.Serialize(stream, graph);
 		stream.Close();
 	}
 
-	public static object O1908(string path) {
+	public static object load(string path) {
 		if (!File.Exists(path)) {
 			return null;
 		}
@@ -29,7 +29,7 @@ public class O1904 {
 			return null;
 		}
 		BinaryFormatter formatter = new BinaryFormatter();
-		formatter.Binder = new O1911();
+		formatter.Binder = new LocalAssemblyBinder();
 		try {
 			o = formatter.Deserialize(stream);
 		} finally {
@@ -39,8 +39,8 @@ public class O1904 {
 	}
 }
 
-public sealed class O1911 : SerializationBinder {
-	public O1911() {
+public sealed class LocalAssemblyBinder : SerializationBinder {
+	public LocalAssemblyBinder() {
 	}
 
 	public override Type BindToType(string assemblyName, string typeName) {

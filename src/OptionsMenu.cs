@@ -1,5 +1,5 @@
-public class O2639 : MenuView {
-	public O2639(KenoGame game) : base(game) {
+public class OptionsMenu : MenuView {
+	public OptionsMenu(KenoGame game) : base(game) {
 	}
 
 	public override void createView(float width, float height) {
@@ -23,15 +23,15 @@ public class O2639 : MenuView {
 			closeHandler(button);
 			return;
 		}
-		O2751.O2772();
+		MySound.playClick();
 		if (choice == 0) {
 			game.giftMenu.show();
 		} else if (choice == 1) {
 			game.volumeMenu.show();
 		} else if (choice == 2) {
-			game.updatingMenu.gotData();
+			game.storeMenu.gotData();
 		} else {
-			game.extraMenuB.O1886();
+			game.debugMenu.showWithTransition();
 		}
 	}
 }
