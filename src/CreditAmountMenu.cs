@@ -115,7 +115,7 @@ public class CreditAmountMenu : MenuView {
 		if (value == 14) amount = (50000 * 1000);
 		if (value == 15) amount = (100000 * 1000);
 
-		game.board.setCreditAmount((int)amount);
+		game.board.setCreditAmount(amount);
 
 		MySound.playClick();
 	}

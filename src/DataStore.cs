@@ -20,17 +20,13 @@ public class DataStore
   public double getDouble(string key) {
     // Throws if the key is absent; defaults from setAllDefaultValues are meant to supply every
     // key.
-    object stored = values[key];
-    double result = Convert.ToDouble(stored);
-    return result;
+    return Convert.ToDouble(values[key]);
   }
   public void setLong(string key, long value) {
     values[key] = value;
   }
   public long getLong(string key) {
-    object stored = values[key];
-    long result = Convert.ToInt64(stored);
-    return result;
+    return Convert.ToInt64(values[key]);
   }
   public virtual void setAllDefaultValues() {
   }

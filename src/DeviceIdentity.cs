@@ -12,15 +12,13 @@ public class DeviceIdentity
   }
   public static string getHashedDeviceId() {
     if (null == cachedHashedId) {
-      string hashedId = GameUtil.hexHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
-      cachedHashedId = hashedId;
+      cachedHashedId = GameUtil.hexHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
     }
     return cachedHashedId;
   }
   public static int getNumericDeviceId() {
     if (cachedNumericId == -1) {
-      int numericId = GameUtil.stableHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
-      cachedNumericId = numericId;
+      cachedNumericId = GameUtil.stableHash(UnityEngine.SystemInfo.deviceUniqueIdentifier);
     }
     return cachedNumericId;
   }

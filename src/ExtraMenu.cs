@@ -1,4 +1,4 @@
-// Nothing says what this menu holds; it is an empty menu.
+// An empty menu; the game creates it and never shows it.
 public class ExtraMenu : MenuView {
 	public ExtraMenu(KenoGame game) : base(game) {
 	}

@@ -22,9 +22,7 @@ public class InstallMenu : MessageMenu {
 	}
 
 	public long getCohort() {
-		double doubleValue = installSettings.getDouble("COHORT");
-		long longValue = (long) doubleValue;
-		return longValue;
+		return (long) installSettings.getDouble("COHORT");
 	}
 
 	public override void createView(float width, float height) {

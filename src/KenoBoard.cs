@@ -82,7 +82,7 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 	public void awardCredits(long credits) {
 		this.game.board.setCreditAmount(1);
 		this.game.infoBar.showWin(credits);
-		this.game.playerData.addPenny((long)credits);
+		this.game.playerData.addPenny(credits);
 		this.game.playerData.save();
 	}
 
@@ -116,10 +116,10 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 	// args are the amount of credit to set in cents ($5 = 500)
 	public void setCreditAmount(int amount) {
 		creditAmount = amount;
-		game.bottomBar.showCreditAmount((int)amount);
+		game.bottomBar.showCreditAmount(amount);
 
 		// update
-		game.playerData.setDenom((int)amount);
+		game.playerData.setDenom(amount);
 	}
 
 	public long getCreditAmount() {
@@ -169,7 +169,7 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 
 				// 2) the paytable amount * totalMultiple
 				long theMatch = anInfo.countPicked();
-				long mark = (long) countHits();
+				long mark = countHits();
 				long theNumMultiple = getEggMultiplier();
 				long returnBet = game.leftPanel.fillTable(theMatch, mark, totalMultiple, theNumMultiple);
 
@@ -240,7 +240,7 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 		selected.setCardCount(spot);
 
 		// this is for the system to remember in case of a resend
-		game.infoBar.setBetCount((long) spot);
+		game.infoBar.setBetCount(spot);
 
 		UpdatePayout();
 	}
@@ -285,8 +285,7 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 	
 	public int countPicked() {
 		KenoCard selected = getSelectedCard();
-		int num = selected.countPicked();
-		return num;
+		return selected.countPicked();
 	}
 	
 	public void update() {
@@ -330,8 +329,8 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 		for (int i = 0; i < 2; i++) {
 			messageLabel.scale = 1f;
 			messageLabel.text = text;
-			float num2 = cellSize / messageLabel.textRect.height;
-			this.messageLabel.scale = num2 * 0.45f;
+			float labelScale = cellSize / messageLabel.textRect.height;
+			this.messageLabel.scale = labelScale * 0.45f;
 			if (messageAge < 0x80) {
 				messageLabel.color = new Color(1f, 1f, 0f);
 			} else {
@@ -507,42 +506,42 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 			this.resetLastCell();
 			return false;
 		}
-		float num = position.x / cellSize;
-		float num2 = position.y / cellSize;
-		int num3 = (int)num;
-		int num4 = (int)num2;
-		num4 = 7 - num4;
-		if (num4 >= 8) {
+		float columnPosition = position.x / cellSize;
+		float rowPosition = position.y / cellSize;
+		int column = (int)columnPosition;
+		int row = (int)rowPosition;
+		row = 7 - row;
+		if (row >= 8) {
 			this.resetLastCell();
 			return false;
 		}
-		if (num3 >= 10) {
+		if (column >= 10) {
 			this.resetLastCell();
 			return false;
 		}
-		bool flag = false;
-		if (num3 != this.lastColumn) {
-			flag = true;
+		bool cellChanged = false;
+		if (column != this.lastColumn) {
+			cellChanged = true;
 		}
-		if (num4 != this.lastRow) {
-			flag = true;
+		if (row != this.lastRow) {
+			cellChanged = true;
 		}
-		if (flag) {
-			bool flag2 = false;
+		if (cellChanged) {
+			bool blocked = false;
 			if (!this.acceptsTouches) {
-				flag2 = true;
+				blocked = true;
 			}
 			if (this.game.bottomBar.mustBetFirst && this.acceptsTouches) {
 				this.game.messageMenu.showMessage("MAKE A BET FIRST", "MAKE A BET ON THIS CARD\nBEFORE SELECTING SPOTS");
 				MySound.playBuzz();
-				flag2 = true;
+				blocked = true;
 			}
-			if (!flag2) {
-				toggleSpot(num3, num4, false);
+			if (!blocked) {
+				toggleSpot(column, row, false);
 			}
-			this.lastColumn = num3;
-			this.lastRow = num4;
-			if (!flag2) {
+			this.lastColumn = column;
+			this.lastRow = row;
+			if (!blocked) {
 				return true;
 			}
 		}
@@ -550,34 +549,34 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 	}
 	
 	private bool TrackTouch(UnityEngine.Vector2 position, bool hit) {
-		bool flag = hit;
-		float num = Math.Abs(position.x - lastTouchX);
-		float num2 = Math.Abs(position.y - lastTouchY);
-		float num3 = cellSize / 2f;
-		bool flag2 = false;
-		if (num > num3) {
-			flag2 = true;
+		bool anyHit = hit;
+		float dx = Math.Abs(position.x - lastTouchX);
+		float dy = Math.Abs(position.y - lastTouchY);
+		float halfCell = cellSize / 2f;
+		bool tooFar = false;
+		if (dx > halfCell) {
+			tooFar = true;
 		}
-		if (num2 > num3) {
-			flag2 = true;
+		if (dy > halfCell) {
+			tooFar = true;
 		}
-		if (flag2) {
-			float num4 = position.x - lastTouchX;
-			float num5 = position.y - lastTouchY;
-			num4 /= 2f;
-			num5 /= 2f;
-			UnityEngine.Vector2 v = default(UnityEngine.Vector2);
-			v.x = lastTouchX + num4;
-			v.y = lastTouchY + num5;
-			bool b = this.TrackTouch(v, flag);
-			bool b2 = this.TrackTouch(position, flag);
-			if (b) {
-				flag = true;
+		if (tooFar) {
+			float halfX = position.x - lastTouchX;
+			float halfY = position.y - lastTouchY;
+			halfX /= 2f;
+			halfY /= 2f;
+			UnityEngine.Vector2 midpoint = default(UnityEngine.Vector2);
+			midpoint.x = lastTouchX + halfX;
+			midpoint.y = lastTouchY + halfY;
+			bool firstHit = this.TrackTouch(midpoint, anyHit);
+			bool secondHit = this.TrackTouch(position, anyHit);
+			if (firstHit) {
+				anyHit = true;
 			}
-			if (b2) {
-				flag = true;
+			if (secondHit) {
+				anyHit = true;
 			}
-			return flag;
+			return anyHit;
 		}
 		bool result = this.touchCell(position);
 		this.lastTouchX = position.x;
@@ -589,12 +588,11 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 		if (!this.acceptsTouches) {
 			return false;
 		}
-		UnityEngine.Vector2 v = base.GlobalToLocal(touch.position);
+		UnityEngine.Vector2 position = base.GlobalToLocal(touch.position);
 		this.resetLastCell();
-		this.lastTouchX = v.x;
-		this.lastTouchY = v.y;
-		bool result = this.TrackTouch(v, false);
-		return result;
+		this.lastTouchX = position.x;
+		this.lastTouchY = position.y;
+		return this.TrackTouch(position, false);
 	}
 
 	public void HandleSingleTouchMoved(FTouch touch) {
@@ -644,13 +642,12 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 	}
 	
 	public float calculateCellSize(float height) {
-		float num = height;
-		float num2 = num / 9f;
-		float num3 = num2 * 0.75f;
-		num2 = (num - num3) / (float)(8);
-		this.rowGap = num3;
-		this.cellSize = num2;
-		return num2;
+		float size = height / 9f;
+		float gap = size * 0.75f;
+		size = (height - gap) / 8f;
+		this.rowGap = gap;
+		this.cellSize = size;
+		return size;
 	}
 
 	public void init(float height, KenoGame game) {
@@ -701,9 +698,9 @@ public class KenoBoard : FContainer, FMultiTouchableInterface {
 		
 		this.messageLabel.x = boardBackground.width / 2f;
 		this.messageLabel.y = boardBackground.height / 2f;
-		float num2 = cellSize / messageLabel.textRect.height;
-		messageLabel.scaleX = num2 * 0.55f;
-		messageLabel.scaleY = num2 * 0.55f;
+		float labelScale = cellSize / messageLabel.textRect.height;
+		messageLabel.scaleX = labelScale * 0.55f;
+		messageLabel.scaleY = labelScale * 0.55f;
 		this.AddChild(messageLabel);
 		selectCard(0);
 	}

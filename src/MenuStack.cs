@@ -42,7 +42,7 @@ public class MenuStack : FContainer
     menu.onShown();
   }
   public void pop() {
-    MenuView menu = (MenuView)ListHelper.Pop(this.menus);
+    MenuView menu = ListHelper.Pop(this.menus);
     menu.onHidden();
     this.RemoveChild(menu);
     // Only the shade remains, so it starts fading out from full.

@@ -1,4 +1,4 @@
-// Nothing says what this helper sets up; it does nothing.
+// A setup step that does nothing; the game calls it once at start.
 public class SetupHelper {
 	public void setup() {
 	}

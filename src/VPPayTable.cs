@@ -19,26 +19,26 @@ public class VPPayTable : FContainer
     public VPPayTable()
     {
         theTable = new VP_paytable();
-        theTable.GOogle_Hack();
+        theTable.setGoogleRules();
     }
     public long getWinForHits()
     {
         return theTable.getTable();
     }
     //=============================================
-    public long fillTable(long hits,long marked,long bonus,long bet)
+    public long fillTable(long marked,long hits,long bets,long bonus)
     {
         int collect_row = 0;
         bool good = false;
         long yield = 0;
         bottomBar.isVisible = false;
-        BonusLabel.text = "BONUS X"+bet;
-        if (bet==1) {
+        BonusLabel.text = "BONUS X"+bonus;
+        if (bonus==1) {
             BonusLabel.text = string.Empty;
         }
-        theMarked.text = "MARKED "+hits;
-        theHit.text = "HIT "+marked;
-        if (marked==0) {
+        theMarked.text = "MARKED "+marked;
+        theHit.text = "HIT "+hits;
+        if (hits==0) {
             theHit.text = string.Empty;
         }
 
@@ -50,8 +50,8 @@ public class VPPayTable : FContainer
 
             if (a>0) {
 
-                long won = theTable.getWinForRowHits(hits,a);
-                won *= bonus;
+                long won = theTable.getWinForRowHits(marked,a);
+                won *= bets;
                 if (won>0) {
                     good = true;// we have at least ONE winning hit row
                 }
@@ -60,16 +60,16 @@ public class VPPayTable : FContainer
                 {
                     say = false;
                 }
-                if (hits<2) { say = false; }
+                if (marked<2) { say = false; }
                 if (won==0) { say = false; }
                 if (say==true) {
                     FLabel ScaleLabel2 = colScaleLabels[collect_row];
                     FLabel WinLabel2 = colScaleLabelsWIN[collect_row];
                     ScaleLabel2.text = string.Empty+a;
-                    WinLabel2.text = string.Empty+won*bet;
+                    WinLabel2.text = string.Empty+won*bonus;
                     ScaleLabel2.color = Color.white;
                     WinLabel2.color = Color.white;
-                    if (marked==a) {
+                    if (hits==a) {
                         ScaleLabel2.color = Color.red;
                         WinLabel2.color = Color.red;
                         yield = won;
@@ -80,7 +80,7 @@ public class VPPayTable : FContainer
                 }
             }
         }
-        yield *= bet;
+        yield *= bonus;
         return yield;
     }
 

@@ -42,7 +42,7 @@ public class VP_paytable
         return returnVal;
     }
 
-    public void GOogle_Hack()
+    public void setGoogleRules()
     {
         this.rule(2,0,0);
         this.rule(2,1,1);
@@ -117,7 +117,7 @@ public class VP_paytable
         this.rule(10,10,2000);
     }
     //======================================================
-    public void iOS_Magic()
+    public void setIosRules()
     {
         this.rule(2,0,0);
         this.rule(2,1,1);

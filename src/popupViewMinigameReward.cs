@@ -4,11 +4,11 @@ using UnityEngine;
 
 public class popupViewMinigameReward : MenuView
 {
-    DataStore PS;
-    FLabel L1;
-    PopupInterface PI;
+    DataStore popupData;
+    FLabel messageLabel;
+    PopupInterface popupInterface;
 
-    float WW;
+    float panelWidth;
 
     string playerMessages = string.Empty;
     string patreonMessages = string.Empty;
@@ -16,12 +16,12 @@ public class popupViewMinigameReward : MenuView
     //=============================================
     public popupViewMinigameReward(KenoGame targetVM) : base(targetVM)
     {
-        PI = new PopupInterface();
-        PS = new DataStore();
-        PS.setDouble("RESET_TIME",43200);
-        PS.setDouble("LAST_SHOW_TIME",0);
-        PS.setDouble("TIME_TILL_SHOW",43200);
-        PS.init("POPUPADVERT","popupadvert.txt",null);
+        popupInterface = new PopupInterface();
+        popupData = new DataStore();
+        popupData.setDouble("RESET_TIME",43200);
+        popupData.setDouble("LAST_SHOW_TIME",0);
+        popupData.setDouble("TIME_TILL_SHOW",43200);
+        popupData.init("POPUPADVERT","popupadvert.txt",null);
     }
     //==========================================================
     public bool askToShow()
@@ -31,35 +31,35 @@ public class popupViewMinigameReward : MenuView
 
         bool testMode = false;
 
-        double lastTimeMS = PS.getDouble("LAST_SHOW_TIME");
-        double tillShowMS = PS.getDouble("TIME_TILL_SHOW");
-        double resetShowMS = PS.getDouble("RESET_TIME");
+        double lastShowTime = popupData.getDouble("LAST_SHOW_TIME");
+        double timeTillShow = popupData.getDouble("TIME_TILL_SHOW");
+        double resetTime = popupData.getDouble("RESET_TIME");
 
         if (testMode) {
-            tillShowMS = 0;
+            timeTillShow = 0;
         }
 
-        double diffMS = GameUtil.nowSeconds() - lastTimeMS;
-        if (diffMS<tillShowMS) {
-            double remainS = tillShowMS - diffMS;
+        double timeSinceShow = GameUtil.nowSeconds() - lastShowTime;
+        if (timeSinceShow<timeTillShow) {
+            double remainS = timeTillShow - timeSinceShow;
             int secRemain = (int)remainS;
-            int hm = (int)(secRemain/3600);
+            int hm = secRemain/3600;
             secRemain -= (hm*3600);
-            int mm = (int)(secRemain/60);
+            int mm = secRemain/60;
             secRemain -= (mm*60);
             int ss = secRemain;
             return false;
         }
 
         //=========================================================
-        tillShowMS /= 2;
+        timeTillShow /= 2;
         double minTime = 30 * 60;
-        if (tillShowMS<minTime) {
-            tillShowMS = minTime;
+        if (timeTillShow<minTime) {
+            timeTillShow = minTime;
         }
         //=========================================================
 
-        string gotText = PI.getText();
+        string gotText = popupInterface.getText();
         if (gotText==null) {
             return false;
         }
@@ -71,19 +71,19 @@ public class popupViewMinigameReward : MenuView
 
         playerMessages = thisText;
 
-        L1.text = thisText;
-        string cut_text = GameUtil.getWordWrap(L1,WW-16);
-        L1.text = cut_text;
+        messageLabel.text = thisText;
+        string cut_text = GameUtil.getWordWrap(messageLabel,panelWidth-16);
+        messageLabel.text = cut_text;
 
         patreonMessages = urlOut;
 
         // ================================
 
-        lastTimeMS = GameUtil.nowSeconds();
-        PS.setDouble("LAST_SHOW_TIME",lastTimeMS);
-        PS.setDouble("TIME_TILL_SHOW",tillShowMS);
-        PS.setDouble("RESET_TIME",resetShowMS);
-        PS.save();
+        lastShowTime = GameUtil.nowSeconds();
+        popupData.setDouble("LAST_SHOW_TIME",lastShowTime);
+        popupData.setDouble("TIME_TILL_SHOW",timeTillShow);
+        popupData.setDouble("RESET_TIME",resetTime);
+        popupData.save();
         show();
         return true;
     }
@@ -92,7 +92,7 @@ public class popupViewMinigameReward : MenuView
     {
         base.createView(maxW,maxH);
         float bgWidth = maxH * 0.83f;
-        WW = bgWidth;
+        panelWidth = bgWidth;
 
         x = maxW/2;
         y = maxH/2;
@@ -102,16 +102,16 @@ public class popupViewMinigameReward : MenuView
         float cellH = bgWidth/12;
 
         //=============================================
-        L1 = new FLabel("HelveticaStroke","M");
+        messageLabel = new FLabel("HelveticaStroke","M");
 
-        L1.scale = cellH / L1.textRect.height;
-        L1.SetPivot(0.5f,0.5f);
-        L1.x = 0;
-        L1.y = 0 + (1*cellH);
-        AddChild(L1);
-        L1.text = "VIDEO POKER\n\nVideo Poker is FREE TODAY!\nGet it NOW!";
-        string cut_text = GameUtil.getWordWrap(L1,WW-16);
-        L1.text = cut_text;
+        messageLabel.scale = cellH / messageLabel.textRect.height;
+        messageLabel.SetPivot(0.5f,0.5f);
+        messageLabel.x = 0;
+        messageLabel.y = 0 + (1*cellH);
+        AddChild(messageLabel);
+        messageLabel.text = "VIDEO POKER\n\nVideo Poker is FREE TODAY!\nGet it NOW!";
+        string cut_text = GameUtil.getWordWrap(messageLabel,panelWidth-16);
+        messageLabel.text = cut_text;
         //=============================================
         float row0 = -bgWidth / 2;
         row0 += cellH/2;
@@ -147,11 +147,11 @@ public class popupViewMinigameReward : MenuView
     //===========================================
     public void doTheLink()
     {
-        double time_till_show = PS.getDouble("TIME_TILL_SHOW");
-        double out_of_show = PS.getDouble("RESET_TIME");
+        double time_till_show = popupData.getDouble("TIME_TILL_SHOW");
+        double out_of_show = popupData.getDouble("RESET_TIME");
         time_till_show = out_of_show;
-        PS.setDouble("TIME_TILL_SHOW",time_till_show);
-        PS.save();
+        popupData.setDouble("TIME_TILL_SHOW",time_till_show);
+        popupData.save();
         hide();
         Application.OpenURL(patreonMessages);
     }
@@ -173,7 +173,7 @@ public class popupViewMinigameReward : MenuView
             return;
         }
         sendPatreon(playerMessages,0);
-        PS.save();
+        popupData.save();
         hide();
         MySound.playClick();
     }

@@ -19,7 +19,7 @@ public class DrawTests
       long hits = drawn.Count(s => g.card.isPicked(s));
       int eggsDrawn = drawn.Count(s => g.card.hitSpots[s]);
       VP_paytable table = new VP_paytable();
-      table.GOogle_Hack();
+      table.setGoogleRules();
       long win = table.getWinForRowHits(10, hits) * 10 * (eggsDrawn == 3 ? 10 : eggsDrawn == 2 ? 4 : 1);
       Assert.True(g.Shows("WIN " + win));
       Assert.True(g.Shows("CREDITS " + (90 + win)));
